@@ -1,0 +1,12 @@
+using RegistrationClientLibrary.Core.Util;
+
+namespace RegistrationClientLibrary.Core
+{
+    public class SharedGate
+    {
+        /// <summary>
+        /// Write-only; assigning forwards the logger to Logging.SetLogger for the whole library.
+        /// </summary>
+        public static ILogger LoggerInstance { set { Logging.SetLogger(value); } }
+    }
+}

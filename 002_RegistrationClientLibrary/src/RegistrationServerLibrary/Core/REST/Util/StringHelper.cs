@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace RegistrationServerLibrary.Core.REST.Util
+{
+    class StringHelper
+    {
+        public static string MakeJsonStatus(string msg)
+        {
+            return string.Format("{{\"status\" : \"{0}\"}}", msg);
+        }
+        public static string ConcatEx(string[] stringArray, int startIndex, int length)
+        {
+            string result = "";
+            for (int i = startIndex, len = startIndex + length; i < len; i++)
+            {
+                result += stringArray[i];
+            }
+            return result;
+        }
+
+        public static string ConcatEx(string[] stringArray)
+        {
+            return ConcatEx(stringArray, 0, stringArray.Length);
+        }
+
+        public static string[] ParseAndSplitByTag(string content, string tag)
+        {
+            List<string> strList = new List<string>();
+            string startTag, endTag;
+            int stPos=0, edPos=0;
+            startTag = string.Format("<{0}>",tag);
+            endTag = string.Format("</{0}>",tag);
+            stPos = content.IndexOf(startTag);
+            if (stPos == -1)
+                return null;
+            edPos = content.IndexOf(endTag);
+            if (edPos == -1)
+                return null;
+            while (stPos > -1 && edPos > -1)
+            {
+                string temp = content.Substring(stPos + startTag.Length, edPos - (stPos + startTag.Length));
+                strList.Add(temp);
+                stPos = content.IndexOf(startTag, stPos + 1);
+                edPos = content.IndexOf(endTag, edPos + 1);
+            }
+            return strList.ToArray();
+        }
+
+        public static string ByteArrayToHexString(byte[] value)
+        {
+            StringBuilder sb = new StringBuilder(value.Length * 2 + 2);
+            foreach (byte b in value)
+            {
+                sb.AppendFormat("{0:X2}", b);
+            }
+            return sb.ToString();
+        }
+
+        public static byte[] HexStringToByteArray(string value)
+        {
+            if (string.IsNullOrEmpty(value))
+                return null;
+            if (value.Length % 2 > 0) //parity bit alignment will cause an error!
+                throw new Exception("Invalid alignment");
+            byte[] result = new byte[value.Length / 2];
+            for (int i = 0, j = 0; i < result.Length; i++, j+=2)
+            {
+                result[i] = Convert.ToByte(value.Substring(j, 2), 16);
+            }
+            return result;
+        }
+    }
+}

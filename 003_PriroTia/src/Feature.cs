@@ -1,0 +1,7 @@
+/// <summary>
+/// Feature identifiers.
+/// </summary>
+enum Feature
+{
+    GUNCELLEME,
+}

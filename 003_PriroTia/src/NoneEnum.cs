@@ -1,0 +1,7 @@
+/// <summary>
+/// Single-value placeholder enum.
+/// </summary>
+public enum NoneEnum
+{
+    None,
+}

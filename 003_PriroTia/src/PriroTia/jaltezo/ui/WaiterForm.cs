@@ -1,0 +1,65 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+
+namespace PriroTia.jaltezo.ui
+{
+    class WaiterForm
+    {
+
+        private Form form;
+        private ManualResetEvent closeEvent;
+        private ManualResetEvent loadedEvent;
+
+
+        public WaiterForm(Form form)
+        {
+            this.form = form;
+            this.form.FormClosed += new FormClosedEventHandler(form_FormClosed);
+            this.form.Load += new EventHandler(form_Load);
+            closeEvent = new ManualResetEvent(false);
+            loadedEvent = new ManualResetEvent(false);
+        }
+
+        private void form_Load(object sender, EventArgs e)
+        {
+            loadedEvent.Set();
+        }
+
+
+        private void form_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            closeEvent.Set();
+        }
+
+
+        /// <summary>
+        /// Runs the form through Program.StartUILoop on a thread-pool thread, so the form has its
+        /// own message loop and Close must be marshalled with Invoke.
+        /// </summary>
+        public void Show()
+        {
+            ThreadPool.QueueUserWorkItem((o) => {
+                Program.StartUILoop(form);
+            });
+        }
+
+        public void Dismiss()
+        {
+            // Invoke needs the window handle, which exists once Load has fired; waits at most 5000
+            // ms for it.
+            bool handleValid = loadedEvent.WaitOne(5000); // give it 5 seconds max
+            closeEvent.Reset();
+            if (handleValid)
+            {
+                form.Invoke(new MethodInvoker(() =>
+                {
+                    form.Close();
+                }));
+            }
+            // Returns only after FormClosed has fired.
+            closeEvent.WaitOne();
+        }
+
+    }
+}
