@@ -48,7 +48,14 @@ namespace RegistrationClientLibrary.Core
             "Bu mail adresi daha önceden kayıt edilmiş",                  //ALREADY_REGISTERED_MAIL
             "İnternet bağlantısı mevcut değil",                           //NO_INTERNET_CONNECTIVITY
             "İstek reddedildi. Bu işlemi gerçekleştirme hakkınız yok",    //ACCESS_DENIED
-            "Müşteri kullanıcı mail veya parolası geçersiz"                   //INVALID_CUSTOMER_LOGIN
+            "Müşteri kullanıcı mail veya parolası geçersiz",                  //INVALID_CUSTOMER_LOGIN
+            "Makine tanımlayıcı kodu düzeltme isteğinize izin verilmemiş", //FIX_MODE_DISABLED
+            "Lisans bulunamadı",                                          //LICENSE_NOT_FOUND
+            "Bu özellik devre dışı",                                      //FEATURE_DISABLED
+            "Bu bilgisayar sistemde kayıtlı değil",                       //MACHINE_NOT_FOUND
+            "Geçersiz parametre",                                         //INVALID_PARAMETER
+            "Sunucu veritabanı hatası",                                   //UNHANDLED_DB_EXCEPTION
+            "Geçersiz istek"                                              //INVALID_REQUEST
             };
         
         public static string LastStatusString
@@ -172,7 +179,7 @@ namespace RegistrationClientLibrary.Core
                     {
                         lastStatus = LastStatus.NO_INTERNET_CONNECTIVITY;
                         apiErrorHandler(LastStatus.NO_INTERNET_CONNECTIVITY);
-                        return null;
+                        return new RestRequest(null, null, null);
                     }
 
             RestRequest ri;
@@ -306,7 +313,7 @@ namespace RegistrationClientLibrary.Core
             return retVal;
         }
 
-        public static int CreateNewCustomer(Customer customer, out string obtainTicket)
+        public static int CreateNewCustomer(Customer customer, ref string obtainTicket)
         {
             RestRequest ri = CreateRestInfo("/Customer/", "CreateNewCustomer", customer);
             RestWebRequest rwr = RestWebRequest.Create(ri);
@@ -652,31 +659,6 @@ namespace RegistrationClientLibrary.Core
             GetLastStatus(rwr);
 
             return GetJsonResultHash<string>(rwr, "paymentId");
-        }
-
-       
-        public class AvailablePlan
-        {
-            private int planId;
-            private string licenseType;
-            private int limitDays;
-            private double price;
-
-            public AvailablePlan(int planId, string licenseType, int limitDays, double price)
-            {
-                this.planId = planId;
-                this.licenseType = licenseType;
-                this.limitDays = limitDays;
-                this.price = price;
-            }
-
-            public int PlanId { get { return planId; } }
-
-            public string LicenseType { get { return licenseType; } }
-
-            public int LimitDays { get { return limitDays; } }
-
-            public double Price { get { return price; } }
         }
 
         public static AvailablePlan[] GetAvailablePlans()

@@ -1,4 +1,5 @@
 using RegistrationClientLibrary.Core.Util;
+using RegistrationClientLibrary.Core.Util.Logging;
 
 namespace RegistrationClientLibrary.Core
 {

@@ -4,6 +4,7 @@ using System.Net;
 using System.IO;
 using System.Collections;
 using RegistrationServerLibrary.Core.REST.Util;
+using JsonObject = RegistrationServerLibrary.Core.REST.Util.JsonObject;
 
 namespace RegistrationClientLibrary.Core.RestfulIo
 {

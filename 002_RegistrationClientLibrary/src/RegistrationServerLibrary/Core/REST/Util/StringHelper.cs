@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 
-namespace RegistrationServerLibrary.Core.REST.Util
+namespace RegistrationServerLibrary.Core.Registration
 {
-    class StringHelper
+    public class StringHelper
     {
         public static string MakeJsonStatus(string msg)
         {
@@ -71,6 +72,40 @@ namespace RegistrationServerLibrary.Core.REST.Util
                 result[i] = Convert.ToByte(value.Substring(j, 2), 16);
             }
             return result;
+        }
+
+        static readonly CultureInfo TR_CULTURE = new CultureInfo("tr-TR");
+
+        /// <summary>
+        /// Turkish casing: 'I' becomes 'ı' and 'İ' becomes 'i'.
+        /// </summary>
+        public static string TrLower(string value)
+        {
+            return value.ToLower(TR_CULTURE);
+        }
+
+        /// <summary>
+        /// Each word starts with a Turkish capital letter and goes on in Turkish lower case; the
+        /// white space between words is kept as it is.
+        /// </summary>
+        public static string Capitalize(string value)
+        {
+            StringBuilder sb = new StringBuilder(value.Length);
+            bool wordStart = true;
+            foreach (char c in value)
+            {
+                sb.Append(wordStart ? char.ToUpper(c, TR_CULTURE) : char.ToLower(c, TR_CULTURE));
+                wordStart = char.IsWhiteSpace(c);
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Doubles single quotes so the text can stand inside an SQL string literal.
+        /// </summary>
+        public static string EscapeSQLChars(string value)
+        {
+            return value.Replace("'", "''");
         }
     }
 }
