@@ -29,11 +29,11 @@ namespace MevzUpdatePackerSvc
         private OperationType opType;
 
         /// <summary>
-        /// Throws when the operation type is NONE; the other arguments are stored unchecked.
+        /// Throws when the operation type is Unknown; the other arguments are stored unchecked.
         /// </summary>
         public UpdateItem(OperationType opType, string tableName, string idColName, object idVal, bool isHidden)
         {
-            if (opType == OperationType.NONE)
+            if (opType == OperationType.Unknown)
                 throw new System.Exception(@"Invalid optype");
 
             colValueList = new List<ColumnValue>();

@@ -28,7 +28,7 @@ namespace MevzUpdatePackerSvc
 
     /// <summary>
     /// The schema must have an identity column, because the row is looked up by it. The operation
-    /// type must not be None.
+    /// type must not be Unknown.
     /// </summary>
     public RecordItem(IoTrackInfo trackValue, TableSchema schema, string connStr)
     {
@@ -36,7 +36,7 @@ namespace MevzUpdatePackerSvc
       if (string.IsNullOrEmpty(idntCol))
         throw new Exception("Identitiy conflict");
 
-      if (trackValue.OperationType == OperationType.None)
+      if (trackValue.OperationType == OperationType.Unknown)
       {
         throw new Exception("Invalid I/O op type");
       }

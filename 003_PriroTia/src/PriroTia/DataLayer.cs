@@ -19,6 +19,11 @@ namespace PriroTia
         /// </summary>
         private string connStr = PriroTia.jaltezo.lg.sys.DatabaseExecutor.SQLITE_CS;
 
+        /// <summary>
+        /// Extension of the update package files.
+        /// </summary>
+        public const string UpdatePackageFileExt = "mup";
+
         public DataLayer() { }
 
         ~DataLayer() { }

@@ -3,16 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using PriroTia.jaltezo.lg.sys;
-using PriroTia.jaltezo.lg.sys.dotnet;
 using PriroTia.jaltezo.io.data.log;
 using System.Runtime.CompilerServices;
-using PriroTia.jaltezo.lg.sys.oauth;
-using PriroTia.jaltezo.io.data.remote;
 using Microsoft.Win32;
-using EncDecTool.SCH;
 
 namespace PriroTia
 {

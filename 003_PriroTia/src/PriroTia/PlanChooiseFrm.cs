@@ -113,7 +113,7 @@ namespace PriroTia
                 // once the call has returned.
                 paymentId = Api.CreatePaymentRequest(
                     Program.currentCustomer.customer.CustomerID, selectedPlan.Id);
-                if(Api.ApiLastStatus == LastStatus.AlreadyCreatedRequest)
+                if(Api.ApiLastStatus == LastStatus.PAYMENT_REQUEST_ALREADY_SENT)
                 {
                     StyleMsgForm.Show("Daha önceden bir ödeme isteği göndermişsiniz. Önceki ödeme isteği kimliği sisteme yeniden yüklenecek",
                     "Mevzuat Arşivi", MessageBoxButtons.OK, MessageBoxIcon.None);

@@ -17,7 +17,6 @@ using System.Net.NetworkInformation;
 using System.Data.SQLite;
 using PriroTia.jaltezo.lg.update;
 using PriroTia.jaltezo.lg.update.app;
-using PriroTia.Admin;
 using RegistrationServerLibrary.Core.Registration;
 using RegistrationClientLibrary.Core.Util;
 using RegistrationClientLibrary.Core.Util.Logging;
@@ -347,10 +346,10 @@ namespace PriroTia
                 {
                     switch (Api.ApiLastStatus)
                     {
-                        case LastStatus.PaymentNotApproved:
+                        case LastStatus.PAYMENT_NOT_CHARGED_YET:
                             hasPayment = true;
                             break;
-                        case LastStatus.LicenseNotFound:
+                        case LastStatus.LICENSE_NOT_FOUND:
                             hasPayment = false;
                             break;
                     }
@@ -601,7 +600,7 @@ namespace PriroTia
                                                              CurrentVersion.ToString());
                             }
 
-                            if (!string.IsNullOrEmpty(outlic) && Api.ApiLastStatus == LastStatus.Success)
+                            if (!string.IsNullOrEmpty(outlic) && Api.ApiLastStatus == LastStatus.SUCCESS)
                             {
                                 if (!Licensing.WriteCustomerInfo(outCusInfo))
                                 {
@@ -621,7 +620,7 @@ namespace PriroTia
 
                                 StyleMsgForm.Show("Lisans ve Müşteri bilgileriniz otomatik olarak sisteme yüklendi", "Mevzuat Arşivi", MessageBoxButtons.OK);
                             }
-                            else if (Api.ApiLastStatus == LastStatus.FeatureDisabled)
+                            else if (Api.ApiLastStatus == LastStatus.FEATURE_DISABLED)
                             {
                                 StyleMsgForm.Show("Kullandığınız makine girdiğiniz müşteri login bilgilerine bağlı değil.", 
                                                   "Mevzuat Arşivi", MessageBoxButtons.OK);
@@ -856,7 +855,7 @@ namespace PriroTia
                 return true;
             }
             else
-                if (Api.ApiLastStatus == LastStatus.FixModeDisabled)
+                if (Api.ApiLastStatus == LastStatus.FIX_MODE_DISABLED)
             {
                 Log.Abnormal("Fix rejected");
 
@@ -1135,22 +1134,22 @@ namespace PriroTia
         {
             switch(status)
             {
-                case LastStatus.Success:
+                case LastStatus.SUCCESS:
                     break;
 
-                case LastStatus.Unknown:
-                case LastStatus.MachineNotFound:
-                case LastStatus.InvalidParameter:
-                case LastStatus.UnhandledServerException:
-                case LastStatus.UnhandledDbException:
-                case LastStatus.InvalidRequest:
+                case LastStatus.UNKNOWN:
+                case LastStatus.MACHINE_NOT_FOUND:
+                case LastStatus.INVALID_PARAMETER:
+                case LastStatus.INTERNAL_SERVER_ERROR:
+                case LastStatus.UNHANDLED_DB_EXCEPTION:
+                case LastStatus.INVALID_REQUEST:
                     {
                         Log.Error("Api returned {0}", status);
-                        SystemFeedbackDispatcher.DeliverMessage(status.ToString(), FeedbackPriority.Optional);
+                        SystemFeedbackDispatcher.DeliverMessage(status.ToString(), FeedbackPriority.Low);
                         break;
                     }
 
-                case LastStatus.ConnectionNotAvailable:
+                case LastStatus.NO_INTERNET_CONNECTIVITY:
                     {
                         if(!SuppressNoInternetConnectionMessage)
                             MessageBox.Show("İnternet bağlantısı tespit edilemedi. İstek iptal edildi", "Mevzuat Arşivi", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

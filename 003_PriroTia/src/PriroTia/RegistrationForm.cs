@@ -11,6 +11,7 @@ using PriroTia.jaltezo.io.license;
 using PriroTia.jaltezo.ui;
 using RegistrationClientLibrary.Core;
 using RegistrationServerLibrary.Core.Registration;
+using RegistrationServerLibrary.Core.REST.Util;
 
 #endregion
 
@@ -297,7 +298,7 @@ namespace PriroTia
                 // produces the result that is actually used.
                 reqResult = RegistrationClientLibrary.Core.Api.ObtainLicenseWithCustomerAccount(mail, passw, true, Program.CurrentVersion.ToString());
 
-                if (reqResult != null && reqResult.Type == AccountBasedLicenseRequestResult.RequestType.ExtraLicenseRequest)
+                if (reqResult != null && reqResult.Type == AccountBasedLicenseRequestResult.RequestType.ExtraRequest)
                 {
                     bool willContinue = false;
    
@@ -324,7 +325,7 @@ namespace PriroTia
 
                 switch (reqResult.Type)
                 {
-                    case AccountBasedLicenseRequestResult.RequestType.ExtraLicenseRequest:
+                    case AccountBasedLicenseRequestResult.RequestType.ExtraRequest:
                         OperationType = RegistrationFormOpType.ExtraLicenseRequest;
                         extraRequestPaymentId = reqResult.Content;
                         // Extra has a different meaning per result type: here it is the price,
@@ -339,7 +340,7 @@ namespace PriroTia
                         else
                             return false;
 
-                    case AccountBasedLicenseRequestResult.RequestType.LicenseObtainByTicketCode:
+                    case AccountBasedLicenseRequestResult.RequestType.LinkedCustomerAccount:
                         OperationType = RegistrationFormOpType.LicenseObtainByTicketCode;
                         return true;
 

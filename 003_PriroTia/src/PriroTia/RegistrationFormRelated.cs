@@ -9,6 +9,8 @@ namespace PriroTia
         Warning = 1,
         Cancel = 2,
         Wait = 3,
+        Error = 4,
+        None = 5,
     }
     /// <summary>
     /// Selects which registration flow the form runs. None means no flow.

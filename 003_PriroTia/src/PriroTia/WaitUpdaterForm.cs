@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using PriroTia.jaltezo.io.data.log;
 
-using PriroTia.jaltezo.lg.sys.dotnet;
 
 namespace PriroTia    
 {

@@ -64,7 +64,7 @@ namespace mshtml
         /// Returned as IDispatch rather than a typed collection, so callers cast it, for example to
         /// IHTMLElementCollection.
         /// </summary>
-        object children
+        dynamic children
         {
             [DispId(-2147417075)]
             [return: MarshalAs(UnmanagedType.IDispatch)]
@@ -111,7 +111,7 @@ namespace mshtml
         /// </summary>
         [DispId(0)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
-        object item([In][Optional][MarshalAs(UnmanagedType.Struct)] object name, [In][Optional][MarshalAs(UnmanagedType.Struct)] object index);
+        dynamic item([In][Optional][MarshalAs(UnmanagedType.Struct)] object name, [In][Optional][MarshalAs(UnmanagedType.Struct)] object index);
     }
 
     [ComImport]
@@ -121,7 +121,7 @@ namespace mshtml
     {
         [DispId(1001)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
-        object createRange();
+        dynamic createRange();
 
         /// <summary>
         /// Removes the selection highlight but leaves the document text in place, unlike clear,
@@ -200,5 +200,103 @@ namespace mshtml
     {
         [DispId(1174)]
         void print();
+    }
+
+    /// <summary>
+    /// The inline style of an element; attribute names are CSS property names such as
+    /// "background-color".
+    /// </summary>
+    [ComImport]
+    [Guid("3050F25E-98B5-11CF-BB82-00AA00BDCE0B")]
+    [TypeIdentifier]
+    public interface IHTMLStyle
+    {
+        /// <summary>
+        /// lFlags 1 matches the attribute name case-sensitively.
+        /// </summary>
+        [DispId(-2147417611)]
+        void setAttribute([In][MarshalAs(UnmanagedType.BStr)] string strAttributeName, [In][MarshalAs(UnmanagedType.Struct)] object AttributeValue, [In] int lFlags = 1);
+
+        /// <summary>
+        /// Returns null when the attribute is not set and DBNull when it is empty.
+        /// </summary>
+        [DispId(-2147417610)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        object getAttribute([In][MarshalAs(UnmanagedType.BStr)] string strAttributeName, [In] int lFlags = 0);
+    }
+
+    /// <summary>
+    /// Base document interface; a WebBrowser document object passed as object is cast to this or
+    /// to the interfaces below.
+    /// </summary>
+    [ComImport]
+    [Guid("626FC520-A41E-11CF-A731-00A0C9082637")]
+    [TypeIdentifier]
+    public interface IHTMLDocument
+    {
+    }
+
+    [ComImport]
+    [Guid("332C4425-26CB-11D0-B483-00C04FD90119")]
+    [TypeIdentifier]
+    public interface IHTMLDocument2 : IHTMLDocument
+    {
+        IHTMLSelectionObject selection
+        {
+            [DispId(1017)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+
+        IHTMLWindow2 parentWindow
+        {
+            [DispId(1034)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+    }
+
+    [ComImport]
+    [Guid("3050F485-98B5-11CF-BB82-00AA00BDCE0B")]
+    [TypeIdentifier]
+    public interface IHTMLDocument3
+    {
+        [DispId(1086)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IHTMLElementCollection getElementsByName([In][MarshalAs(UnmanagedType.BStr)] string v);
+
+        [DispId(1087)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IHTMLElementCollection getElementsByTagName([In][MarshalAs(UnmanagedType.BStr)] string v);
+
+        /// <summary>
+        /// Returns null when no element has the id.
+        /// </summary>
+        [DispId(1088)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IHTMLElement getElementById([In][MarshalAs(UnmanagedType.BStr)] string v);
+    }
+
+    /// <summary>
+    /// The frames of a window; IHTMLWindow2 derives from it and so has item as its default member.
+    /// </summary>
+    [ComImport]
+    [Guid("332C4426-26CB-11D0-B483-00C04FD90119")]
+    [TypeIdentifier]
+    [DefaultMember("item")]
+    public interface IHTMLFramesCollection2
+    {
+        /// <summary>
+        /// pvarIndex is a frame's position or its name.
+        /// </summary>
+        [DispId(0)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        object item([In][MarshalAs(UnmanagedType.Struct)] ref object pvarIndex);
+
+        int length
+        {
+            [DispId(1001)]
+            get;
+        }
     }
 }

@@ -661,7 +661,32 @@ namespace RegistrationClientLibrary.Core
             return GetJsonResultHash<string>(rwr, "paymentId");
         }
 
-        public static AvailablePlan[] GetAvailablePlans()
+       
+        public class AvailablePlan
+        {
+            private int planId;
+            private string licenseType;
+            private int limitDays;
+            private double price;
+
+            public AvailablePlan(int planId, string licenseType, int limitDays, double price)
+            {
+                this.planId = planId;
+                this.licenseType = licenseType;
+                this.limitDays = limitDays;
+                this.price = price;
+            }
+
+            public int PlanId { get { return planId; } }
+
+            public string LicenseType { get { return licenseType; } }
+
+            public int LimitDays { get { return limitDays; } }
+
+            public double Price { get { return price; } }
+        }
+
+        public static Core.AvailablePlan[] GetAvailablePlans()
         {
             RestRequest ri = CreateRestInfo("/Management/Payment/", "GetAvailablePlans");
 
@@ -674,12 +699,12 @@ namespace RegistrationClientLibrary.Core
 
             ArrayList lst = rwr.JsonResult<ArrayList>();
 
-            AvailablePlan[] retVal = new AvailablePlan[lst.Count];
+            Core.AvailablePlan[] retVal = new Core.AvailablePlan[lst.Count];
 
             for (int i = 0; i < lst.Count; i++)
             {
                 Hashtable h = lst[i] as Hashtable;
-                retVal[i] = new AvailablePlan(int.Parse(h["PLAN_ID"].ToString()),
+                retVal[i] = new Core.AvailablePlan(int.Parse(h["PLAN_ID"].ToString()),
                     h["PLAN_NAME"].ToString(),
                     int.Parse(h["PLAN_DAYLEN"].ToString()),
                     double.Parse(h["PLAN_PRICE"].ToString()));

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Globalization;
 
-namespace RegistrationServerLibrary.Core.Registration
+namespace RegistrationServerLibrary.Core.REST.Util
 {
     public class StringHelper
     {

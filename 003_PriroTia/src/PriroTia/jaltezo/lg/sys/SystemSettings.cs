@@ -91,7 +91,7 @@ namespace PriroTia.jaltezo.lg.sys
                     {
                         // Each character turns on one log level. Unknown characters are ignored,
                         // and flags are only ever added here, never removed.
-                        case 'i': Log.AddFlag(LogType.Information); break;
+                        case 'i': Log.AddFlag(LogType.Info); break;
                         case 'w': Log.AddFlag(LogType.Warning); break;
                         case 'e': Log.AddFlag(LogType.Error); break;
                         case 'v': Log.AddFlag(LogType.Verbose); break;

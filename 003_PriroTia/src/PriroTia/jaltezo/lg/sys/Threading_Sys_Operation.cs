@@ -13,5 +13,6 @@ namespace PriroTia.jaltezo.lg.sys
         Free,
         InProgress,
         BlockedDatabaseIo,
+        ReLogin,
     }
 }

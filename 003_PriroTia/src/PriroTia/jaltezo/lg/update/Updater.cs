@@ -8,7 +8,7 @@ using PriroTia.jaltezo.io.net.filedownloader;
 using PriroTia.jaltezo.io.data.log;
 
 using PriroTia.jaltezo.io.data;
-using Data = PriroTia.jaltezo.io.data;
+using Data = PriroTia;
 using PriroTia.jaltezo.lg.sys;
 
 
@@ -23,13 +23,6 @@ namespace PriroTia.jaltezo.lg.update
     /// Transaction Loader component for performing its primary tasks 
     /// </summary>
     /// -----------------------------------------------------------------------------
-
-    enum ApplyResult
-    {
-        CompleteFailed =    2,
-        PartialSuccess =    1,
-        CompleteSuccess =   0
-    };
 
     class Updater
     {
@@ -328,7 +321,7 @@ namespace PriroTia.jaltezo.lg.update
                 }
                 else
                 {
-                    SystemFeedbackDispatcher.DeliverMessage("Update package unpack failed", RegistrationClientLibrary.Core.FeedbackPriority.Medium);
+                    SystemFeedbackDispatcher.DeliverMessage("Update package unpack failed", RegistrationClientLibrary.Core.FeedbackPriority.Normal);
                     break;
                 }
                 upif.Dispose();

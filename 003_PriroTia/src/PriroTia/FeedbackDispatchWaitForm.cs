@@ -1,0 +1,87 @@
+using System;
+using System.Windows.Forms;
+
+using DevExpress.XtraEditors;
+using PriroTia.jaltezo.lg.sys;
+
+namespace PriroTia
+{
+    /// <summary>
+    /// Shown at exit while SystemFeedbackDispatcher sends everything still queued; it closes
+    /// itself when the pass ends, whether or not each item reached the server.
+    /// </summary>
+    public class FeedbackDispatchWaitForm : XtraForm
+    {
+        public FeedbackDispatchWaitForm()
+        {
+            InitializeComponent();
+        }
+
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.Label lblMessage;
+
+        private void FeedbackDispatchWaitForm_Load(object sender, EventArgs e)
+        {
+            AsyncTask<bool> task = new AsyncTask<bool>(this);
+            task.doInBackground = () =>
+            {
+                SystemFeedbackDispatcher.Shutdown();
+                return true;
+            };
+
+            task.onPostExecute = r =>
+            {
+                this.Close();
+            };
+
+            task.Execute(System.Threading.ApartmentState.MTA);
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.lblMessage = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+            // 
+            // lblMessage
+            // 
+            this.lblMessage.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblMessage.Location = new System.Drawing.Point(15, 15);
+            this.lblMessage.Name = "lblMessage";
+            this.lblMessage.Size = new System.Drawing.Size(271, 77);
+            this.lblMessage.TabIndex = 0;
+            this.lblMessage.Text = "Bekleyen sistem bildirimleri gönderiliyor. Lütfen bekleyin. İşlem tamamlandığında uygulama kapanacak.";
+            // 
+            // FeedbackDispatchWaitForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(295, 108);
+            this.Controls.Add(this.lblMessage);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FeedbackDispatchWaitForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Mevzuat Arşivi";
+            this.Load += new System.EventHandler(this.FeedbackDispatchWaitForm_Load);
+            this.ResumeLayout(false);
+        }
+    }
+}
