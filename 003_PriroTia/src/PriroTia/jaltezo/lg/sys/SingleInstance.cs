@@ -9,10 +9,11 @@ using PriroTia.jaltezo.io.data.log;
 namespace PriroTia.jaltezo.lg.sys
 {
     /// <summary>
-    /// Keeps one running copy per user. The first copy listens on a 127.0.0.1 port made from the
-    /// instance name and the user name (a listening port can be held by one process only, on
-    /// Windows and under Mono alike). A later copy finds the port taken, tells the first one and
-    /// ends itself inside Begin.
+    /// Keeps one running copy per user and program folder (the settings, database and licence
+    /// files live beside the program, so a copy in another folder is another installation). The
+    /// first copy listens on a 127.0.0.1 port made from the instance name, the user name and the
+    /// folder (a listening port can be held by one process only, on Windows and under Mono alike).
+    /// A later copy finds the port taken, tells the first one and ends itself inside Begin.
     /// </summary>
     public static class SingleInstance
     {
@@ -44,7 +45,8 @@ namespace PriroTia.jaltezo.lg.sys
         /// </summary>
         public static void Begin(string name)
         {
-            instanceKey = name + "|" + Environment.UserName;
+            instanceKey = name + "|" + Environment.UserName + "|" +
+                          Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory).ToLowerInvariant();
             int port = MakePort(instanceKey);
 
             TcpListener l = new TcpListener(IPAddress.Loopback, port);
