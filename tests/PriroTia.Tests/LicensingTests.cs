@@ -185,6 +185,22 @@ namespace PriroTia.Tests
             }
         }
 
+        [Fact] // J7
+        public void AccountLicence_Refused_ShowsTheServersAnswer()
+        {
+            using (var server = new Server(f => "{\"status\":\"WRONG_CUSTOMER_LOGIN_DATA\"}"))
+            using (var form = new RegistrationForm())
+            {
+                ((Control)Get(form, "txtCustomerMail")).Text = "ali@ornek.com";
+                ((Control)Get(form, "txtCustomerPassword")).Text = "yanlis";
+                Call(form, "btnObtain_Click", null, EventArgs.Empty);
+
+                WaitFor(() => ((Control)Get(form, "btnObtain")).Enabled);
+                Assert.Equal("Müşteri kullanıcı mail veya parolası geçersiz", ((Control)Get(form, "lblStatus")).Text);
+                Assert.Equal(RegistrationFormOpType.None, form.OperationType);
+            }
+        }
+
         [Fact] // J7/J10
         public void LicenceReplyThatIsNotLicenceData_IsNotWritten()
         {

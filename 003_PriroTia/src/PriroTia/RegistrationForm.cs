@@ -380,6 +380,12 @@ namespace PriroTia
                             lblStatus.Text = RegistrationClientLibrary.Core.Api.LastStatusString;
 
                         break;
+
+                    // A refused request leaves OperationType at None: the server's answer replaces
+                    // the waiting text.
+                    default:
+                        lblStatus.Text = RegistrationClientLibrary.Core.Api.LastStatusString;
+                        break;
                 }
 
                 if (regOk)
