@@ -126,5 +126,50 @@ namespace PriroTia.Tests
 
             Assert.NotNull(Find<UpdateLogForm>(form));
         }
+
+        [Fact]
+        public void J18_RightClickedTitle_IsTheOneBookmarked()
+        {
+            MainForm form = OpenMainForm(null);
+            TreeView tv = (TreeView)form.Controls.Find("tvKategoriler", true)[0];
+            TreeNode kategori = tv.Nodes[0];
+            kategori.Expand();
+            tv.SelectedNode = kategori;
+            TreeNode baslik = kategori.Nodes[0];
+
+            // The right button goes down on the title, then the menu opens (Mono raises
+            // NodeMouseClick only after the menu has opened).
+            const System.Reflection.BindingFlags nonPublic = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            typeof(Control).GetMethod("OnMouseDown", nonPublic)
+                .Invoke(tv, new object[] { new MouseEventArgs(MouseButtons.Right, 1, baslik.Bounds.X + 2, baslik.Bounds.Y + 2, 0) });
+            Point sp = tv.PointToScreen(new Point(baslik.Bounds.X + 2, baslik.Bounds.Y + 2));
+            typeof(TreeView).GetMethod("WndProc", nonPublic)
+                .Invoke(tv, new object[] { Message.Create(tv.Handle, 0x007B, tv.Handle, (IntPtr)((sp.Y << 16) | sp.X)) });
+            tv.ContextMenuStrip.Items["miYerImi"].PerformClick();
+            tv.ContextMenuStrip.Close();
+
+            Assert.Equal(1, new DataLayer().GetBaslikById(11).Flag);
+        }
+
+        [Fact]
+        public void J17_ReopenedDocument_ListsItsOwnLinks()
+        {
+            using (SQLiteConnection c = new SQLiteConnection(DatabaseExecutor.SQLITE_CS))
+            {
+                c.Open();
+                new SQLiteCommand("INSERT INTO DOSYALAR(ID,ICERIK_YENI) VALUES(101,'metin');" +
+                    "INSERT INTO BASLIKLAR(ID,UST_ID,TUR_ID,TEPE_TUR_ID,BASLIK,SIRA,DOSYA_ID,AKTIF) VALUES(12,0,1,1,'CEZA MUHAKEMESİ KANUNU',2,101,1);" +
+                    "INSERT INTO LINKLER(BASLIK_ID,ILGILI_BASLIK_ID,AKTIF) VALUES(11,12,1);", c).ExecuteNonQuery();
+            }
+            MainForm form = OpenMainForm(null);
+            System.Reflection.MethodInfo open = typeof(MainForm).GetMethod("OpenDocument",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(int) }, null);
+
+            // 100 (one link), then 101 (none), then 100 again: its tab is selected and its link listed.
+            foreach (int dosyaId in new[] { 100, 101, 100 })
+                open.Invoke(form, new object[] { dosyaId });
+
+            Assert.Single(((TreeView)form.Controls.Find("tvBaglantilar", true)[0]).Nodes);
+        }
     }
 }

@@ -158,7 +158,7 @@ namespace PriroTia
             this.tvKategoriler.Size = new System.Drawing.Size(314, 560);
             this.tvKategoriler.TabIndex = 0;
             this.tvKategoriler.BeforeExpand += new System.Windows.Forms.TreeViewCancelEventHandler(this.tvKategoriler_BeforeExpand);
-            this.tvKategoriler.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.tvBaslik_NodeMouseClick);
+            this.tvKategoriler.MouseDown += new System.Windows.Forms.MouseEventHandler(this.tvBaslik_MouseDown);
             this.tvKategoriler.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.tvBaslik_NodeMouseDoubleClick);
             // 
             // ctxBaslik
@@ -298,7 +298,7 @@ namespace PriroTia
             this.tvBaglantilar.Name = "tvBaglantilar";
             this.tvBaglantilar.Size = new System.Drawing.Size(314, 560);
             this.tvBaglantilar.TabIndex = 0;
-            this.tvBaglantilar.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.tvBaslik_NodeMouseClick);
+            this.tvBaglantilar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.tvBaslik_MouseDown);
             this.tvBaglantilar.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.tvBaslik_NodeMouseDoubleClick);
             // 
             // tabBelgeler

@@ -194,11 +194,16 @@ namespace PriroTia
             tvKategoriler.EndUpdate();
         }
 
-        private void tvBaslik_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        private void tvBaslik_MouseDown(object sender, MouseEventArgs e)
         {
             // A right click selects the node first, so the context menu acts on the clicked title.
-            if (e.Button == MouseButtons.Right)
-                ((TreeView)sender).SelectedNode = e.Node;
+            // MouseDown comes before the menu opens everywhere; NodeMouseClick comes after it
+            // under Mono.
+            TreeView tv = (TreeView)sender;
+            TreeNode node = tv.GetNodeAt(e.X, e.Y);
+
+            if (e.Button == MouseButtons.Right && node != null)
+                tv.SelectedNode = node;
         }
 
         private void tvBaslik_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
@@ -312,7 +317,10 @@ namespace PriroTia
             {
                 if (page.Name == pageName)
                 {
+                    // The links tab follows the title opened last, so it is reloaded for this one.
                     tabBelgeler.SelectedTabPage = page;
+                    if (page.Tag is Baslik)
+                        LoadLinks(((Baslik)page.Tag).ID);
                     return;
                 }
             }
