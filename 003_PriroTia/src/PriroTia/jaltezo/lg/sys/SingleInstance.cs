@@ -45,8 +45,9 @@ namespace PriroTia.jaltezo.lg.sys
         /// </summary>
         public static void Begin(string name)
         {
-            instanceKey = name + "|" + Environment.UserName + "|" +
-                          Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory).ToLowerInvariant();
+            string folder = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory)
+                                .TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+            instanceKey = name + "|" + Environment.UserName + "|" + folder.ToLowerInvariant();
             int port = MakePort(instanceKey);
 
             TcpListener l = new TcpListener(IPAddress.Loopback, port);

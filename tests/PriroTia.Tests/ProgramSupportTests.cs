@@ -1,0 +1,171 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using PriroTia.jaltezo.lg.sys;
+using SharedImpl.core.shared;
+using Xunit;
+
+namespace PriroTia.Tests
+{
+    /// <summary>
+    /// A second start signalling the first (J4), the crash handler's exception detail (J5) and
+    /// the search/registration text rules of Stat (J15, J6).
+    /// </summary>
+    public class ProgramSupportTests
+    {
+        [Fact]
+        public void SecondStart_SignalsFirstInstanceAndExits()
+        {
+            // Two real starts from the test output folder: the first stays at its start-up
+            // (no internet here), the second signals it and exits.
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PriroTia.exe");
+            string log = Path.Combine(Path.GetDirectoryName(exe), "PriroTia.log");
+            long logStart = File.Exists(log) ? new FileInfo(log).Length : 0;
+
+            using (Process first = StartProgram(exe))
+            {
+                try
+                {
+                    Assert.True(WaitForLog(log, logStart, "Activating licensing system"));
+
+                    using (Process second = StartProgram(exe))
+                    {
+                        bool exited = second.WaitForExit(30000);
+                        if (!exited)
+                            second.Kill();
+
+                        Assert.True(exited);
+                        Assert.Equal(0, second.ExitCode);
+                    }
+                    Assert.True(WaitForLog(log, logStart, "New instance detected"));
+                }
+                finally
+                {
+                    first.Kill();
+                    first.WaitForExit(5000);
+                }
+            }
+        }
+
+        private static Process StartProgram(string exe)
+        {
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "");
+            psi.UseShellExecute = false;
+            psi.WorkingDirectory = Path.GetDirectoryName(exe);
+            return Process.Start(psi);
+        }
+
+        private static bool WaitForLog(string log, long from, string text)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                if (File.Exists(log))
+                {
+                    using (FileStream fs = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        fs.Seek(Math.Min(from, fs.Length), SeekOrigin.Begin);
+                        if (new StreamReader(fs).ReadToEnd().Contains(text))
+                            return true;
+                    }
+                }
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void ThrowInner()
+        {
+            throw new ArgumentException("ic hata");
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void ThrowOuter()
+        {
+            try
+            {
+                ThrowInner();
+            }
+            catch (Exception ex)
+            {
+                throw new InvalidOperationException("dis hata", ex);
+            }
+        }
+
+        [Fact]
+        public void ExceptionDetail_HoldsTypeMessageAndStack_OfInnerExceptionToo()
+        {
+            Exception caught = null;
+            try
+            {
+                ThrowOuter();
+            }
+            catch (Exception ex)
+            {
+                caught = ex;
+            }
+
+            string detail = ExceptionDetail.GenerateExceptionDetail(caught);
+
+            Assert.Contains("System.InvalidOperationException", detail);
+            Assert.Contains("dis hata", detail);
+            Assert.Contains("ThrowOuter", detail);
+            Assert.Contains("System.ArgumentException", detail);
+            Assert.Contains("ic hata", detail);
+            Assert.Contains("ThrowInner", detail);
+            Assert.True(detail.IndexOf("dis hata") < detail.IndexOf("ic hata"));
+            Assert.True(detail.IndexOf("ThrowOuter") < detail.IndexOf("System.ArgumentException"));
+            // The crash handler turns only CRLF into VBScript line joins; a bare LF would break
+            // the message script.
+            Assert.DoesNotContain("\n", detail.Replace("\r\n", ""));
+        }
+
+        [Fact]
+        public void Stat_DetectsPhrasesAndPartedWords()
+        {
+            string[] parts;
+
+            Assert.True(Stat.IsAdjacentWord(" iş kanunu "));
+            Assert.False(Stat.IsAdjacentWord("kanun"));
+            Assert.False(Stat.IsAdjacentWord("\"iş kanunu\""));
+            Assert.False(Stat.IsAdjacentWord("ceza OR kanun"));
+            Assert.False(Stat.IsAdjacentWord("4857/1 sayılı"));
+
+            Assert.True(Stat.IsPartedAdjacentWord("4857/1", out parts));
+            Assert.Equal(new[] { "4857", "1" }, parts);
+            Assert.False(Stat.IsPartedAdjacentWord("iş kanunu", out parts));
+            Assert.Null(parts);
+            Assert.False(Stat.IsPartedAdjacentWord("kanun*", out parts));
+            Assert.Null(parts);
+        }
+
+        [Fact]
+        public void Stat_ReadsSnippetMarksAndRemovesThem()
+        {
+            // The marks are the ones GetBasliklarFTS's snippet() puts around each match.
+            string snippet = "...<usk><b>İş</b></usk> güvenliği ve <usk><b>iş</b></usk> <usk><b>Kanunu</b></usk>...";
+
+            Assert.Equal(new[] { "İş", "Kanunu" }, Stat.ExtractResultKeywords(snippet));
+            Assert.Empty(Stat.ExtractResultKeywords("eşleşme yok"));
+            Assert.Equal("...<b>İş</b> güvenliği ve <b>iş</b> <b>Kanunu</b>...", Stat.RemoveTag(snippet, "usk"));
+        }
+
+        [Fact]
+        public void Stat_ValidMail_AcceptsAddressesAndRejectsMalformed()
+        {
+            Assert.True(Stat.validMail("ali.veli@ornek.com.tr"));
+            Assert.True(Stat.validMail("a_b+c@alt-alan.ornek.net"));
+
+            Assert.False(Stat.validMail(""));
+            Assert.False(Stat.validMail("ali@"));
+            Assert.False(Stat.validMail("ali@ornek"));
+            Assert.False(Stat.validMail("ali veli@ornek.com"));
+            Assert.False(Stat.validMail("ali..veli@ornek.com"));
+            Assert.False(Stat.validMail("alı@ornek.com"));
+            Assert.False(Stat.validMail("ali@ornek.com\n"));
+        }
+    }
+}
