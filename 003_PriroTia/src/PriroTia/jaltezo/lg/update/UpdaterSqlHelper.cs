@@ -240,7 +240,9 @@ namespace PriroTia.jaltezo.lg.update
                 return null;
             }
 
-            s = DecodeHtmlCharacters(s);
+            // The package writer wraps each value in spaces inside its CDATA; the table columns get
+            // the value trimmed (gtv), so the index text is trimmed the same way.
+            s = DecodeHtmlCharacters(s.Trim());
 
             // Quotes are doubled here because the FTS templates put the text directly inside
             // '...'.
