@@ -16,11 +16,14 @@ using RegistrationClientLibrary.Core;
 using RegistrationServerLibrary.Core.Registration;
 using Xunit;
 
+// Mono's drawing library crashes the test host when two collections make forms at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PriroTia.Tests
 {
     /// <summary>
     /// The updater touches the database, Program's statics and Api's statics at once, so its tests
-    /// run alone, after the parallel collections ("Database" and "RegistrationApi") have finished.
+    /// run alone.
     /// </summary>
     [CollectionDefinition("Updater", DisableParallelization = true)]
     public class UpdaterCollection

@@ -169,7 +169,14 @@ namespace PriroTia
                 Api.SendUserFeedback(0xdead, str);
             }
 
-            Process.Start("wscript", "\"" + s + "\"");
+            // Where there is no wscript (not Windows) the start throws; the message stays in the
+            // log and the script, and the process still ends here with code 1.
+            try
+            {
+                Process.Start("wscript", "\"" + s + "\"");
+            }
+            catch (System.ComponentModel.Win32Exception)
+            { }
             Environment.Exit(1);
         }
 
@@ -1180,6 +1187,17 @@ namespace PriroTia
 
             Log.Info("Showing up main instances form");
             menuOpType = MenuOperationType.ShowProgram;
+
+            // This runs on SingleInstance's thread. Mono's Application.Exit closes the open forms
+            // on the calling thread, and the close of a modal dialog (a message box) shown on
+            // another thread then never ends, so with one open the exit runs on its thread.
+            foreach (Form f in Application.OpenForms)
+                if (f.Modal && f.InvokeRequired)
+                {
+                    f.BeginInvoke(new MethodInvoker(Application.Exit));
+                    return;
+                }
+
             Application.Exit();
         }
     }

@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using PriroTia.jaltezo.io.data.log;
+using PriroTia.jaltezo.lg.sys;
+using PriroTia.jaltezo.lg.update;
+using PriroTia.jaltezo.ui;
+using Xunit;
+
+namespace PriroTia.Tests
+{
+    /// <summary>
+    /// Start and tray (J1, J3; J4 is ProgramSupportTests' two-process test). The settings file is MevzuatSetting.msf beside the test
+    /// program, as Program.MakeProgramPath makes it. The tests run alone (the "Updater"
+    /// collection): they touch Program's and the updater's statics, ProgramSupportTests' program
+    /// starts write the same settings file, and Mono's drawing library crashes when the tray icon
+    /// is made while another collection makes forms.
+    /// </summary>
+    [Collection("Updater")]
+    public class StartupTests : IDisposable
+    {
+        private static readonly BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Static;
+        private readonly string settingsFile = Program.MakeProgramPath("MevzuatSetting.msf");
+
+        public StartupTests()
+        {
+            File.Delete(settingsFile);
+        }
+
+        public void Dispose()
+        {
+            File.Delete(settingsFile);
+        }
+
+        [Fact]
+        public void J1_SettingsLoadWritesDefaults_SavedChangeReadsBack_BrokenFileGivesDefaults()
+        {
+            SystemSettings s = SystemSettings.Load();
+
+            Assert.True(File.Exists(settingsFile));
+            Assert.True(s.EnableAutoUpdate);
+            Assert.Equal("ivew", s.DebugLogFlags);
+
+            s.DocumentBackColor = "#EEEEEE";
+            s.UpdateLogExpirationDays = 30;
+            s.Save();
+            s = SystemSettings.Load();
+            Assert.Equal("#EEEEEE", s.DocumentBackColor);
+            Assert.Equal(30, s.UpdateLogExpirationDays);
+
+            File.WriteAllText(settingsFile, "bozuk");
+            Assert.Equal("#FFFFFF", SystemSettings.Load().DocumentBackColor);
+            Assert.NotEqual("bozuk", File.ReadAllText(settingsFile));
+        }
+
+        [Fact]
+        public void J1_OptionsLogAndTray_ParsedIntoAppOptionsAndLogFlags()
+        {
+            FieldInfo flags = typeof(Log).GetField("flags", Private);
+            flags.SetValue(null, (LogType)0);
+
+            typeof(Program).GetMethod("ParseOptions", Private).Invoke(null, new object[] { new[] { "-LOG", "Vi", "-tray" } });
+
+            Assert.True(Program.appOptions.HasOption("-tray"));
+            Assert.True(Program.appOptions.HasFlag("-log", "v"));
+            Assert.True(Program.appOptions.HasFlag("-log", "i"));
+            Assert.False(Program.appOptions.HasOption("-fixmode"));
+            Assert.Equal(LogType.Verbose | LogType.Info, (LogType)flags.GetValue(null));
+        }
+
+        [Fact]
+        public void J3_AutoUpdateMenu_SwitchesUpdaterAndSavesTheNewState()
+        {
+            Program.appSettings = SystemSettings.Load();
+            SystemTray tray = new SystemTray();
+            // The handler Program.Main gives the "Otomatik Güncelleme" item.
+            ContextMenuItem item = tray.AddContextMenuItem("mnAutoUpdate", "Otomatik Güncelleme", (s, e) =>
+            {
+                var senderMenuItem = s as MenuItem;
+                bool currentAutoUpdateState = !Program.appSettings.EnableAutoUpdate;
+
+                if (Updater.SetAutoUpdaterType(currentAutoUpdateState))
+                {
+                    Program.appSettings.EnableAutoUpdate = currentAutoUpdateState;
+                    Program.appSettings.Save();
+
+                    senderMenuItem.Checked = currentAutoUpdateState;
+                }
+            }, Program.appSettings.EnableAutoUpdate);
+
+            Assert.True(Updater.RegisterBackgroundUpdater(!Program.appSettings.EnableAutoUpdate));
+            tray.ShowTrayIcon();
+            try
+            {
+                Assert.True(item.MenuItem.Checked);
+                item.MenuItem.PerformClick();
+                Assert.False(item.MenuItem.Checked);
+            }
+            finally
+            {
+                tray.HideTrayIcon();
+                Updater.UnregisterBackgroundUpdater();
+            }
+
+            Assert.False(SystemSettings.Load().EnableAutoUpdate);
+        }
+    }
+}
