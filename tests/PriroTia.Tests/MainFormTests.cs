@@ -11,7 +11,7 @@ using Xunit;
 namespace PriroTia.Tests
 {
     /// <summary>
-    /// Main window (J13, J19) on a database made from Database/schema.sql in a temp folder.
+    /// Main window (J13, J17-J20) on a database made from Database/schema.sql in a temp folder.
     /// </summary>
     [Collection("Database")]
     public class MainFormTests : IDisposable
@@ -95,6 +95,31 @@ namespace PriroTia.Tests
 
             Assert.Equal("Güncelleştirmeleri alabileceğiniz son tarih: 01.01.2030 [10 Gün Kaldı]", StatusLabel(form).Text);
             Assert.Equal(Color.Red, StatusLabel(form).ForeColor);
+        }
+
+        [Fact]
+        public void J20_AboutBox_ShowsCustomerAndLicence()
+        {
+            Program.currentCustomer = new jaltezo.io.license.CustomerInfo();
+            Program.currentCustomer.customer = new RegistrationServerLibrary.Core.Registration.Customer();
+            Program.currentCustomer.customer.NameSurname = "Ayşe Yılmaz";
+            Program.currentRegKey = new RegistrationServerLibrary.Core.Registration.RegistrationKeyInformation("hw", 7, true, 10);
+            try
+            {
+                using (AboutBox about = new AboutBox())
+                {
+                    about.Show();
+
+                    Assert.Equal("Ayşe Yılmaz", about.Controls.Find("lblClientNameSurname", true)[0].Text);
+                    Assert.Equal("Evet", about.Controls.Find("lblClientTrial", true)[0].Text);
+                    Assert.Equal(Program.currentRegKey.RemainDays + " Gün", about.Controls.Find("lblClientExpireDays", true)[0].Text);
+                }
+            }
+            finally
+            {
+                Program.currentCustomer = null;
+                Program.currentRegKey = null;
+            }
         }
 
         [Fact]
