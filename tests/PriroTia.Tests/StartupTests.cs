@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using PriroTia.jaltezo.io.data.log;
 using PriroTia.jaltezo.lg.sys;
@@ -104,6 +105,45 @@ namespace PriroTia.Tests
             }
 
             Assert.False(SystemSettings.Load().EnableAutoUpdate);
+        }
+
+        [Fact]
+        public void J24_BreakNonUiLoop_FromNotificationsOwnFormLoop_EndsTheTrayLoop()
+        {
+            // Its own domain, so that the tray loop's thread is the first UI thread there, as Main's is.
+            AppDomain domain = AppDomain.CreateDomain("J24", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(TrayLoopBrokenByNotification);
+                Assert.True((bool)domain.GetData("trayLoopEnded"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void TrayLoopBrokenByNotification()
+        {
+            Thread tray = new Thread(() =>
+            {
+                // As the notification's "Evet" does: on its own thread, inside its own form loop.
+                System.Windows.Forms.Timer notify = new System.Windows.Forms.Timer { Interval = 200 };
+                notify.Tick += (s, e) =>
+                {
+                    notify.Stop();
+                    new Thread(() =>
+                    {
+                        Form form = new Form();
+                        form.Shown += (fs, fe) => Program.BreakNonUiLoop();
+                        Application.Run(form);
+                    }) { IsBackground = true }.Start();
+                };
+                notify.Start();
+                Program.StartUILoop();
+            }) { IsBackground = true };
+            tray.Start();
+            AppDomain.CurrentDomain.SetData("trayLoopEnded", tray.Join(10000));
         }
     }
 }

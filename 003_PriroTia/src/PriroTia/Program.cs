@@ -100,6 +100,13 @@ namespace PriroTia
         public static void BreakNonUiLoop()
         {
             Application.Exit();
+
+            // Mono's Application.Exit ends only the calling thread's loop when that thread runs one
+            // (the update notification's). Called from a thread with no loop it ends the loop of the
+            // first UI thread, Main's, where the tray loop runs: so off that thread it runs once more
+            // on a new thread.
+            if (Type.GetType("Mono.Runtime") != null && nonUiLoopContext != null && nonUiLoopContext.Tag != System.Threading.Thread.CurrentThread)
+                new System.Threading.Thread(Application.Exit).Start();
         }
 
         public static Form RunningForm { get; private set; } = null;
