@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using MevzUpdatePackerSvc;
@@ -35,35 +34,13 @@ namespace PriroTia.Tests
 
         public DataLayerTests()
         {
-            DatabaseExecutor.SQLITE_CS = "Data Source=" + dbFile;
             Program.appSettings = new SystemSettings();
-            Exec(File.ReadAllText(FindSchema()) + Fixture);
+            TestDatabase.Create(dbFile, Fixture);
         }
 
         public void Dispose()
         {
             File.Delete(dbFile);
-        }
-
-        private static string FindSchema()
-        {
-            for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
-            {
-                string p = Path.Combine(d.FullName, "003_PriroTia", "src", "PriroTia", "Database", "schema.sql");
-                if (File.Exists(p))
-                    return p;
-            }
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql");
-        }
-
-        private object Exec(string sql)
-        {
-            using (SQLiteConnection c = new SQLiteConnection(DatabaseExecutor.SQLITE_CS))
-            {
-                c.Open();
-                using (SQLiteCommand cmd = new SQLiteCommand(sql, c))
-                    return cmd.ExecuteScalar();
-            }
         }
 
         private static UpdateItem BaslikInsert(string id, string baslik)
@@ -167,7 +144,7 @@ namespace PriroTia.Tests
             Assert.Equal(3, dl.GetBaslikById(14).Flag);
             Assert.True(dl.SaveBaslikFlag(new Baslik { ID = 14, Flag = 1 }));
             Assert.Equal(1, dl.GetBaslikById(14).Flag);
-            Assert.Equal(1L, Exec("SELECT COUNT(*) FROM KULLANICI_DATA WHERE BASLIK_ID = 14 AND TYPE = 70"));
+            Assert.Equal(1L, TestDatabase.Exec("SELECT COUNT(*) FROM KULLANICI_DATA WHERE BASLIK_ID = 14 AND TYPE = 70"));
         }
 
         [Fact]
@@ -195,7 +172,7 @@ namespace PriroTia.Tests
         public void J19_UpdateLogAgeFilterKeepsColumnsInPlace()
         {
             Program.appSettings.UpdateLogExpirationDays = 30;
-            Exec("UPDATE BASLIKLAR SET DUZENLEME_TARIHI = datetime('now','-1 day') WHERE ID = 11;" +
+            TestDatabase.Exec("UPDATE BASLIKLAR SET DUZENLEME_TARIHI = datetime('now','-1 day') WHERE ID = 11;" +
                  "UPDATE BASLIKLAR SET DUZENLEME_TARIHI = datetime('now','-60 day') WHERE ID = 12;");
             UpdateLog log = new DataLayer().GetLastUpdateLogs().Single();
             Assert.Equal("TÜRK CEZA KANUNU", log.Baslik);
@@ -221,7 +198,7 @@ namespace PriroTia.Tests
             Assert.Equal(new DateTime(2024, 2, 5, 10, 0, 0), b.DuzenlemeTarihi);
             Assert.Equal(new DateTime(2024, 2, 1), b.OlusturmaTarihi);
             Assert.Equal("", b.SayiNo);
-            Assert.Equal(15L, Exec("SELECT docid FROM BASLIK_FTS WHERE BASLIK MATCH 'kanunu' AND docid > 14"));
+            Assert.Equal(15L, TestDatabase.Exec("SELECT docid FROM BASLIK_FTS WHERE BASLIK MATCH 'kanunu' AND docid > 14"));
         }
 
         [Fact]
@@ -232,8 +209,8 @@ namespace PriroTia.Tests
             Assert.False(Apply(BaslikInsert("15", "A"), bad));
             // the package id 99 is not the id the row gets here (15): the insert's post event refuses
             Assert.False(Apply(BaslikInsert("15", "B"), BaslikInsert("99", "C")));
-            Assert.Equal(14L, Exec("SELECT MAX(ID) FROM BASLIKLAR"));
-            Assert.Equal(3L, Exec("SELECT COUNT(*) FROM BASLIK_FTS"));
+            Assert.Equal(14L, TestDatabase.Exec("SELECT MAX(ID) FROM BASLIKLAR"));
+            Assert.Equal(3L, TestDatabase.Exec("SELECT COUNT(*) FROM BASLIK_FTS"));
         }
 
         [Fact]
@@ -243,7 +220,7 @@ namespace PriroTia.Tests
             Assert.Equal("p1", new DataLayer().GetLastAppliedUpdatePackage());
             Assert.True(DataLayer.SetLastAppliedUpdatePackage("p'2"));
             Assert.Equal("p'2", new DataLayer().GetLastAppliedUpdatePackage());
-            Assert.Equal(1L, Exec("SELECT COUNT(*) FROM AYARLAR"));
+            Assert.Equal(1L, TestDatabase.Exec("SELECT COUNT(*) FROM AYARLAR"));
         }
     }
 }

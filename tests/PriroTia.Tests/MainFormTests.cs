@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -27,15 +26,8 @@ namespace PriroTia.Tests
 
         public MainFormTests()
         {
-            DatabaseExecutor.SQLITE_CS = "Data Source=" + dbFile;
             Program.appSettings = new SystemSettings();
-
-            using (SQLiteConnection c = new SQLiteConnection(DatabaseExecutor.SQLITE_CS))
-            {
-                c.Open();
-                using (SQLiteCommand cmd = new SQLiteCommand(File.ReadAllText(FindSchema()) + Fixture, c))
-                    cmd.ExecuteNonQuery();
-            }
+            TestDatabase.Create(dbFile, Fixture);
         }
 
         public void Dispose()
@@ -44,17 +36,6 @@ namespace PriroTia.Tests
                 Program.StaticMainForm.Dispose();
             Program.StaticMainForm = null;
             File.Delete(dbFile);
-        }
-
-        private static string FindSchema()
-        {
-            for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
-            {
-                string p = Path.Combine(d.FullName, "003_PriroTia", "src", "PriroTia", "Database", "schema.sql");
-                if (File.Exists(p))
-                    return p;
-            }
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql");
         }
 
         private static T Find<T>(Control parent) where T : Control
@@ -179,13 +160,9 @@ namespace PriroTia.Tests
         [Fact]
         public void J17_ReopenedDocument_ListsItsOwnLinks()
         {
-            using (SQLiteConnection c = new SQLiteConnection(DatabaseExecutor.SQLITE_CS))
-            {
-                c.Open();
-                new SQLiteCommand("INSERT INTO DOSYALAR(ID,ICERIK_YENI) VALUES(101,'metin');" +
-                    "INSERT INTO BASLIKLAR(ID,UST_ID,TUR_ID,TEPE_TUR_ID,BASLIK,SIRA,DOSYA_ID,AKTIF) VALUES(12,0,1,1,'CEZA MUHAKEMESİ KANUNU',2,101,1);" +
-                    "INSERT INTO LINKLER(BASLIK_ID,ILGILI_BASLIK_ID,AKTIF) VALUES(11,12,1);", c).ExecuteNonQuery();
-            }
+            TestDatabase.Exec("INSERT INTO DOSYALAR(ID,ICERIK_YENI) VALUES(101,'metin');" +
+                "INSERT INTO BASLIKLAR(ID,UST_ID,TUR_ID,TEPE_TUR_ID,BASLIK,SIRA,DOSYA_ID,AKTIF) VALUES(12,0,1,1,'CEZA MUHAKEMESİ KANUNU',2,101,1);" +
+                "INSERT INTO LINKLER(BASLIK_ID,ILGILI_BASLIK_ID,AKTIF) VALUES(11,12,1);");
             MainForm form = OpenMainForm(null);
             System.Reflection.MethodInfo open = typeof(MainForm).GetMethod("OpenDocument",
                 System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(int) }, null);

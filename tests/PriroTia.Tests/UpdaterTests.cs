@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -57,8 +56,7 @@ namespace PriroTia.Tests
         {
             downloads = Path.Combine(dir, "dl");
             Directory.CreateDirectory(downloads);
-            DatabaseExecutor.SQLITE_CS = "Data Source=" + Path.Combine(dir, "mevzuat.db");
-            Exec(File.ReadAllText(FindSchema()) + Fixture);
+            TestDatabase.Create(Path.Combine(dir, "mevzuat.db"), Fixture);
 
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -108,27 +106,6 @@ namespace PriroTia.Tests
                 }
             }
             catch (Exception) { }
-        }
-
-        private static string FindSchema()
-        {
-            for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
-            {
-                string p = Path.Combine(d.FullName, "003_PriroTia", "src", "PriroTia", "Database", "schema.sql");
-                if (File.Exists(p))
-                    return p;
-            }
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql");
-        }
-
-        private object Exec(string sql)
-        {
-            using (SQLiteConnection c = new SQLiteConnection(DatabaseExecutor.SQLITE_CS))
-            {
-                c.Open();
-                using (SQLiteCommand cmd = new SQLiteCommand(sql, c))
-                    return cmd.ExecuteScalar();
-            }
         }
 
         private int Requests(string path)
@@ -265,10 +242,10 @@ namespace PriroTia.Tests
             Assert.Equal("ESKİ KANUN (DEĞİŞİK)", eski.BaslikMetni);
             Assert.Equal(new DateTime(2024, 3, 1, 9, 30, 0), eski.DuzenlemeTarihi);
             Assert.Equal(new DateTime(2001, 1, 1), eski.OlusturmaTarihi);
-            Assert.Equal(0L, Exec("SELECT COUNT(*) FROM BASLIKLAR WHERE ID = 11"));
+            Assert.Equal(0L, TestDatabase.Exec("SELECT COUNT(*) FROM BASLIKLAR WHERE ID = 11"));
 
-            Assert.Equal("10:ESKİ KANUN (DEĞİŞİK)|12:VERGİ USUL KANUNU", Exec("SELECT group_concat(docid || ':' || BASLIK, '|') FROM (SELECT docid, BASLIK FROM BASLIK_FTS ORDER BY docid)"));
-            Assert.Equal("Vergi usul hükümleri", Exec("SELECT ICERIK_YENI FROM DOSYALAR_FTS WHERE docid = 101"));
+            Assert.Equal("10:ESKİ KANUN (DEĞİŞİK)|12:VERGİ USUL KANUNU", TestDatabase.Exec("SELECT group_concat(docid || ':' || BASLIK, '|') FROM (SELECT docid, BASLIK FROM BASLIK_FTS ORDER BY docid)"));
+            Assert.Equal("Vergi usul hükümleri", TestDatabase.Exec("SELECT ICERIK_YENI FROM DOSYALAR_FTS WHERE docid = 101"));
             Assert.Equal(new[] { "Başlık", "İçerik" }, dl.GetBasliklarFTS("vergi").Where(f => f.BaslikID == 12).Select(f => f.Tip).OrderBy(s => s));
 
             Assert.Equal("p1", dl.GetLastAppliedUpdatePackage());
@@ -290,9 +267,9 @@ namespace PriroTia.Tests
             Assert.Equal(ApplyResult.PartialSuccess, u.ApplyUpdates());
 
             Assert.Equal(1, u.AppliedUpdateCount);
-            Assert.Equal("ESKİ KANUN|SİLİNECEK YÖNETMELİK|VERGİ USUL KANUNU", Exec("SELECT group_concat(BASLIK, '|') FROM (SELECT BASLIK FROM BASLIKLAR ORDER BY ID)"));
-            Assert.Equal(DBNull.Value, Exec("SELECT DUZENLEME_TARIHI FROM BASLIKLAR WHERE ID = 10"));
-            Assert.Equal("ESKİ KANUN|SİLİNECEK YÖNETMELİK|VERGİ USUL KANUNU", Exec("SELECT group_concat(BASLIK, '|') FROM (SELECT BASLIK FROM BASLIK_FTS ORDER BY docid)"));
+            Assert.Equal("ESKİ KANUN|SİLİNECEK YÖNETMELİK|VERGİ USUL KANUNU", TestDatabase.Exec("SELECT group_concat(BASLIK, '|') FROM (SELECT BASLIK FROM BASLIKLAR ORDER BY ID)"));
+            Assert.Equal(DBNull.Value, TestDatabase.Exec("SELECT DUZENLEME_TARIHI FROM BASLIKLAR WHERE ID = 10"));
+            Assert.Equal("ESKİ KANUN|SİLİNECEK YÖNETMELİK|VERGİ USUL KANUNU", TestDatabase.Exec("SELECT group_concat(BASLIK, '|') FROM (SELECT BASLIK FROM BASLIK_FTS ORDER BY docid)"));
             Assert.Equal("p1", new DataLayer().GetLastAppliedUpdatePackage());
             Assert.True(File.Exists(Path.Combine(downloads, "p2.mup")));
         }
