@@ -1,16 +1,19 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using PriroTia.jaltezo.lg.sys;
+using PriroTia.jaltezo.lg.update.app;
 using SharedImpl.core.shared;
 using Xunit;
 
 namespace PriroTia.Tests
 {
     /// <summary>
-    /// A second start signalling the first (J4), the crash handler's exception detail (J5) and
+    /// A second start signalling the first (J4), the crash handler's exception detail (J5), the
+    /// updater that the built program carries for the server's restart command (J25) and
     /// the search/registration text rules of Stat (J15, J6).
     /// </summary>
     public class ProgramSupportTests
@@ -74,6 +77,24 @@ namespace PriroTia.Tests
                 Thread.Sleep(100);
             }
             return false;
+        }
+
+        [Fact]
+        public void J25_BuiltProgramEndsWithTheUpdaterBlockThatClientUpdaterReads()
+        {
+            byte[] exe = File.ReadAllBytes(typeof(Program).Assembly.Location);
+            byte[] lengthBlock = new byte[9];
+            Array.Copy(exe, exe.Length - 9, lengthBlock, 0, 9);
+
+            int length = (int)typeof(ClientUpdater).GetMethod("GetUpdaterBlockLength", BindingFlags.NonPublic | BindingFlags.Static)
+                                                   .Invoke(null, new object[] { lengthBlock });
+            Assert.True(length > 0);
+
+            byte[] updater = new byte[length];
+            Array.Copy(exe, exe.Length - 9 - length, updater, 0, length);
+            Assembly extracted = Assembly.Load(updater);
+            Assert.Equal("mevzupdate", extracted.GetName().Name);
+            Assert.NotNull(extracted.EntryPoint);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
