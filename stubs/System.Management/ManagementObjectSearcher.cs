@@ -42,7 +42,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable, IDisposable
+    public class ManagementObjectCollection : IEnumerable
     {
         private readonly List<ManagementBaseObject> items;
 
@@ -51,15 +51,9 @@ namespace System.Management
             this.items = items;
         }
 
-        public int Count { get { return items.Count; } }
-
         public IEnumerator GetEnumerator()
         {
             return items.GetEnumerator();
-        }
-
-        public void Dispose()
-        {
         }
     }
 
@@ -80,10 +74,6 @@ namespace System.Management
             }
             internal set { properties[propertyName] = value; }
         }
-    }
-
-    public class ManagementObject : ManagementBaseObject
-    {
     }
 
     internal static class LinuxHardware
@@ -118,9 +108,8 @@ namespace System.Management
 
         public static List<ManagementBaseObject> Bios()
         {
-            ManagementObject bios = new ManagementObject();
+            ManagementBaseObject bios = new ManagementBaseObject();
 
-            bios["Manufacturer"] = Dmi("bios_vendor");
             bios["Name"] = Join(Dmi("bios_vendor"), Dmi("bios_version"));
             bios["SMBIOSBIOSVersion"] = Dmi("bios_version");
             bios["Version"] = Join(Dmi("sys_vendor"), Dmi("bios_date"));
@@ -151,12 +140,11 @@ namespace System.Management
                     cpu[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
             }
 
-            ManagementObject proc = new ManagementObject();
+            ManagementBaseObject proc = new ManagementBaseObject();
             string value;
             int family, model, stepping;
 
             proc["Name"] = cpu.TryGetValue("model name", out value) ? value : (cpu.TryGetValue("Hardware", out value) ? value : null);
-            proc["Manufacturer"] = cpu.TryGetValue("vendor_id", out value) ? value : (cpu.TryGetValue("CPU implementer", out value) ? value : null);
             proc["Family"] = null;
             proc["Revision"] = null;
             proc["ProcessorId"] = null;
@@ -221,9 +209,7 @@ namespace System.Management
                 if (serial == null)
                     continue;
 
-                ManagementObject disk = new ManagementObject();
-                disk["Index"] = (uint)disks.Count;
-                disk["Model"] = ReadLine("/sys/block/" + name + "/device/model");
+                ManagementBaseObject disk = new ManagementBaseObject();
                 disk["SerialNumber"] = serial;
                 disks.Add(disk);
             }
@@ -234,9 +220,7 @@ namespace System.Management
 
                 if (machineId != null)
                 {
-                    ManagementObject disk = new ManagementObject();
-                    disk["Index"] = 0u;
-                    disk["Model"] = null;
+                    ManagementBaseObject disk = new ManagementBaseObject();
                     disk["SerialNumber"] = machineId;
                     disks.Add(disk);
                 }

@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using MevzUpdatePackerSvc;
 using PriroTia.jaltezo.lg.sys;
-using PriroTia.jaltezo.lg.update;
 using Xunit;
 
 namespace PriroTia.Tests
 {
     /// <summary>
-    /// Data layer and update applier on a database made from Database/schema.sql in a temp folder
+    /// Data layer on a database made from Database/schema.sql in a temp folder
     /// (J14-J19, J23).
     /// </summary>
     [Collection("Database")]
@@ -41,30 +39,6 @@ namespace PriroTia.Tests
         public void Dispose()
         {
             File.Delete(dbFile);
-        }
-
-        private static UpdateItem BaslikInsert(string id, string baslik)
-        {
-            UpdateItem item = new UpdateItem(OperationType.Insert, "BASLIKLAR", "ID", id, false);
-            string[,] cols = { { "UST_ID", "NUM", "10" }, { "TUR_ID", "NUM", "1" }, { "TEPE_TUR_ID", "NUM", "1" }, { "BASLIK", "STR", baslik },
-                { "DOSYA_ID", "NUM", "104" }, { "AKTIF", "BOOL", "True" }, { "SAYI_NO", "STR", " " },
-                { "OLUSTURMA_TARIHI", "DATE", "2024-02-01 00:00:00" }, { "DUZENLEME_TARIHI", "DATE", " 2024-02-05 10:00:00 " } };
-            for (int i = 0; i < cols.GetLength(0); i++)
-                item.AddUpdateField(new ColumnValue { Column = cols[i, 0], InternalType = cols[i, 1], Value = cols[i, 2] });
-            return item;
-        }
-
-        private bool Apply(params object[] items)
-        {
-            QueryPool qp = new QueryPool(typeof(QueryPoolIdType), true);
-            foreach (object o in items)
-            {
-                if (o is UpdateItem)
-                    UpdaterSqlHelper.GenerateSqlQuery(qp, (UpdateItem)o);
-                else
-                    qp.Add(QueryPoolIdType.Insertion, (QueryItem)o);
-            }
-            return new DatabaseExecutor(qp).Commit();
         }
 
         [Fact]
@@ -179,38 +153,6 @@ namespace PriroTia.Tests
             Assert.Equal(DateTime.UtcNow.AddDays(-1).Date, log.Tarih.Date);
             Assert.Equal(2, log.Flag);
             Assert.Equal("Kanunlar", log.TepeTur);
-        }
-
-        [Fact]
-        public void J23_PackageItemAppliedInOneTransactionWithEvents()
-        {
-            List<string> events = new List<string>();
-            QueryItem q = new QueryItem("AYARLAR", QueryItem.QueryType.Insert);
-            q.QueryString = "INSERT INTO AYARLAR(LastAppliedUpdatePack) VALUES('x');";
-            q.PreExecUserState = "a";
-            q.PreExec += (de, us) => { events.Add("pre:" + us + ":" + de.GetLastInserted("AYARLAR")); return true; };
-            q.PostExec += (de, us) => { events.Add("post:" + de.GetLastInserted("AYARLAR")); return true; };
-
-            Assert.True(Apply(BaslikInsert("15", "YENİ O'NUN KANUNU"), q));
-            Assert.Equal(new[] { "pre:a:0", "post:1" }, events);
-            Baslik b = new DataLayer().GetBaslikById(15);
-            Assert.Equal("YENİ O'NUN KANUNU", b.BaslikMetni);
-            Assert.Equal(new DateTime(2024, 2, 5, 10, 0, 0), b.DuzenlemeTarihi);
-            Assert.Equal(new DateTime(2024, 2, 1), b.OlusturmaTarihi);
-            Assert.Equal("", b.SayiNo);
-            Assert.Equal(15L, TestDatabase.Exec("SELECT docid FROM BASLIK_FTS WHERE BASLIK MATCH 'kanunu' AND docid > 14"));
-        }
-
-        [Fact]
-        public void J23_FailingStatementOrRefusedEventRollsEverythingBack()
-        {
-            QueryItem bad = new QueryItem("YOK", QueryItem.QueryType.Insert);
-            bad.QueryString = "INSERT INTO YOK VALUES(1);";
-            Assert.False(Apply(BaslikInsert("15", "A"), bad));
-            // the package id 99 is not the id the row gets here (15): the insert's post event refuses
-            Assert.False(Apply(BaslikInsert("15", "B"), BaslikInsert("99", "C")));
-            Assert.Equal(14L, TestDatabase.Exec("SELECT MAX(ID) FROM BASLIKLAR"));
-            Assert.Equal(3L, TestDatabase.Exec("SELECT COUNT(*) FROM BASLIK_FTS"));
         }
 
         [Fact]

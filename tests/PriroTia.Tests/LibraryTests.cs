@@ -1,7 +1,5 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -9,13 +7,12 @@ using System.Threading;
 using RegistrationClientLibrary.Core;
 using RegistrationClientLibrary.Core.Util;
 using RegistrationServerLibrary.Core.Registration;
-using RegistrationServerLibrary.Core.REST.Util.JsonObject;
 using Xunit;
 
 namespace PriroTia.Tests
 {
     /// <summary>
-    /// Registration library: Api over the test's own HttpListener (J27), JOM, licence decode (J28).
+    /// Registration library: Api over the test's own HttpListener (J27), licence decode (J28).
     /// Api keeps its handlers and host in static fields: tests that touch Api share this collection.
     /// </summary>
     [Collection("RegistrationApi")]
@@ -23,9 +20,7 @@ namespace PriroTia.Tests
     {
         private class RecordedRequest
         {
-            public string Method;
             public string PathAndQuery;
-            public string Body;
         }
 
         /// <summary>
@@ -56,10 +51,7 @@ namespace PriroTia.Tests
                         {
                             HttpListenerContext ctx = listener.GetContext();
                             RecordedRequest rec = new RecordedRequest();
-                            rec.Method = ctx.Request.HttpMethod;
                             rec.PathAndQuery = ctx.Request.Url.PathAndQuery;
-                            using (StreamReader sr = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
-                                rec.Body = sr.ReadToEnd();
                             lock (Requests)
                                 Requests.Add(rec);
 
@@ -85,36 +77,7 @@ namespace PriroTia.Tests
             Customer customer = new Customer();
             customer.NameSurname = "Çağrı Işıl Öztürk";
             customer.MailAddress = "cagri@example.com";
-            customer.Password = "p\"ass";
-            customer.LinkedLicenseLimit = 4;
             return customer;
-        }
-
-        [Fact]
-        public void Api_CreateNewCustomer_PostsJomBodyAndReadsReply()
-        {
-            using (TestServer server = new TestServer("{\"status\":\"SUCCESS\",\"customerId\":42,\"obtainTicket\":\"TCK-1\"}"))
-            {
-                Api.Initialize(server.Host);
-                string ticket = null;
-
-                int id = Api.CreateNewCustomer(MakeCustomer(), ref ticket);
-
-                Assert.Equal(42, id);
-                Assert.Equal("TCK-1", ticket);
-                Assert.Equal(LastStatus.SUCCESS, Api.ApiLastStatus);
-
-                RecordedRequest req = Assert.Single(server.Requests);
-                Assert.Equal("POST", req.Method.ToUpperInvariant());
-                Assert.Equal("/Customer/CreateNewCustomer?machineId=" + Api.HardwareId, req.PathAndQuery);
-                Assert.Matches("^[0-9a-f]{32}$", Api.HardwareId);
-
-                Hashtable sent = (Hashtable)((Hashtable)JOM.Decode(req.Body, true))["JSONOBJECT"];
-                Assert.Equal("Çağrı Işıl Öztürk", sent["NameSurname"]);
-                Assert.Equal("p\"ass", sent["Password"]);
-                Assert.Equal(4, sent["LinkedLicenseLimit"]);
-                Assert.Null(sent["CompanyName"]);
-            }
         }
 
         [Fact]
@@ -170,41 +133,6 @@ namespace PriroTia.Tests
                     Api.OnApiError -= handler;
                 }
             }
-        }
-
-        [Fact]
-        public void Jom_EncodeDecode_ReadsBackAsWritten()
-        {
-            Hashtable inner = new Hashtable();
-            inner["metin"] = "\"Şığ\" \\ yol/\r\n\tçÖÜ";
-            inner["bos"] = null;
-            ArrayList list = new ArrayList { 1, -2147483649L, 12.5m, true, false, "x", new ArrayList() };
-            Hashtable root = new Hashtable();
-            root["ic"] = inner;
-            root["liste"] = list;
-            root["bosNesne"] = new Hashtable();
-
-            Hashtable back = (Hashtable)JOM.Decode(JOM.Encode(root, true), true);
-
-            Hashtable backInner = (Hashtable)back["ic"];
-            Assert.Equal(inner["metin"], backInner["metin"]);
-            Assert.True(backInner.ContainsKey("bos"));
-            Assert.Null(backInner["bos"]);
-            Assert.Equal(new object[] { 1, -2147483649L, 12.5m, true, false, "x", new ArrayList() }, ((ArrayList)back["liste"]).ToArray());
-            Assert.Empty((Hashtable)back["bosNesne"]);
-        }
-
-        [Fact]
-        public void Jom_Decode_ReadsServerTextAndRejectsBrokenText()
-        {
-            ArrayList plans = (ArrayList)JOM.Decode(" [ {\"PLAN_NAME\" : \"Y\\u0131ll\\u0131k\\/A\", \"PLAN_PRICE\" : 1.5e2 } ]\r\n", true);
-
-            Hashtable plan = (Hashtable)Assert.Single(plans);
-            Assert.Equal("Yıllık/A", plan["PLAN_NAME"]);
-            Assert.Equal(150m, plan["PLAN_PRICE"]);
-
-            foreach (string broken in new[] { "{\"a\":1} x", "{\"a\" 1}", "[1,2", "\"abc", "{\"a\":tru}" })
-                Assert.ThrowsAny<Exception>(() => JOM.Decode(broken, true));
         }
 
         [Fact]

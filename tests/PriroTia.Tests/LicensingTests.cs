@@ -201,6 +201,24 @@ namespace PriroTia.Tests
             }
         }
 
+        [Fact] // J10
+        public void MissingLicense_SendsTheAccount_RefusalIsShown()
+        {
+            using (var server = new Server(f => "{\"status\":\"WRONG_CUSTOMER_LOGIN_DATA\"}"))
+            using (var form = new MissingLicenseLoaderForm())
+            {
+                Call(form, "LoadExistingLicense", "ali@ornek.com", "gizli");
+
+                var req = server.Next();
+                Assert.EndsWith("/Management/License/GetGetExistsLicenseWithVersion", req.Item1.AbsolutePath);
+                Assert.Contains("&custMail=ali@ornek.com&custPassword=gizli&", WebUtility.UrlDecode(req.Item1.Query));
+                WaitFor(() => ((Control)Get(form, "btnLoad")).Enabled);
+
+                Assert.Equal("Lisans yüklenemedi. Sebebi, Müşteri kullanıcı mail veya parolası geçersiz", ((Control)Get(form, "lblMessage")).Text);
+                Assert.False(form.licenseLoaded);
+            }
+        }
+
         [Fact] // J7/J10
         public void LicenceReplyThatIsNotLicenceData_IsNotWritten()
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -111,26 +110,6 @@ namespace PriroTia.Tests
             Assert.NotNull(Find<UpdateLogForm>(form));
             // The hosted form loaded its rows and reported to the main window's status bar.
             Assert.Equal("1 adet güncelleme geçmişi görüntüleniyor", StatusLabel(form).Text);
-        }
-
-        [Fact]
-        public void J19_SuhOptionAddedWhileOpen_OpensUpdateHistory()
-        {
-            List<string> options = new List<string>();
-            MainForm form = OpenMainForm(options);
-            Assert.Null(Find<UpdateLogForm>(form));
-
-            // Program.RequestMainScreenLoad adds to the same live list while the window is open.
-            options.Add("#suh");
-
-            Stopwatch sw = Stopwatch.StartNew();
-            while (Find<UpdateLogForm>(form) == null && sw.ElapsedMilliseconds < 5000)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-
-            Assert.NotNull(Find<UpdateLogForm>(form));
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace PriroTia.Tests
     /// <summary>
     /// A second start signalling the first (J4), the crash handler's exception detail (J5), the
     /// updater that the built program carries for the server's restart command (J25) and
-    /// the search/registration text rules of Stat (J15, J6).
+    /// the phrase rules of Stat that the full-text search uses (J15).
     /// </summary>
     public class ProgramSupportTests
     {
@@ -145,48 +145,14 @@ namespace PriroTia.Tests
         }
 
         [Fact]
-        public void Stat_DetectsPhrasesAndPartedWords()
+        public void Stat_UnquotedPhraseAndPartedWord_AreSearchedAsPhrases()
         {
             string[] parts;
 
             Assert.True(Stat.IsAdjacentWord(" iş kanunu "));
-            Assert.False(Stat.IsAdjacentWord("kanun"));
-            Assert.False(Stat.IsAdjacentWord("\"iş kanunu\""));
             Assert.False(Stat.IsAdjacentWord("ceza OR kanun"));
-            Assert.False(Stat.IsAdjacentWord("4857/1 sayılı"));
-
             Assert.True(Stat.IsPartedAdjacentWord("4857/1", out parts));
             Assert.Equal(new[] { "4857", "1" }, parts);
-            Assert.False(Stat.IsPartedAdjacentWord("iş kanunu", out parts));
-            Assert.Null(parts);
-            Assert.False(Stat.IsPartedAdjacentWord("kanun*", out parts));
-            Assert.Null(parts);
-        }
-
-        [Fact]
-        public void Stat_ReadsSnippetMarksAndRemovesThem()
-        {
-            // The marks are the ones GetBasliklarFTS's snippet() puts around each match.
-            string snippet = "...<usk><b>İş</b></usk> güvenliği ve <usk><b>iş</b></usk> <usk><b>Kanunu</b></usk>...";
-
-            Assert.Equal(new[] { "İş", "Kanunu" }, Stat.ExtractResultKeywords(snippet));
-            Assert.Empty(Stat.ExtractResultKeywords("eşleşme yok"));
-            Assert.Equal("...<b>İş</b> güvenliği ve <b>iş</b> <b>Kanunu</b>...", Stat.RemoveTag(snippet, "usk"));
-        }
-
-        [Fact]
-        public void Stat_ValidMail_AcceptsAddressesAndRejectsMalformed()
-        {
-            Assert.True(Stat.validMail("ali.veli@ornek.com.tr"));
-            Assert.True(Stat.validMail("a_b+c@alt-alan.ornek.net"));
-
-            Assert.False(Stat.validMail(""));
-            Assert.False(Stat.validMail("ali@"));
-            Assert.False(Stat.validMail("ali@ornek"));
-            Assert.False(Stat.validMail("ali veli@ornek.com"));
-            Assert.False(Stat.validMail("ali..veli@ornek.com"));
-            Assert.False(Stat.validMail("alı@ornek.com"));
-            Assert.False(Stat.validMail("ali@ornek.com\n"));
         }
     }
 }

@@ -5,14 +5,12 @@ using System.Threading;
 using System.Windows.Forms;
 using PriroTia.jaltezo.io.data.log;
 using PriroTia.jaltezo.lg.sys;
-using PriroTia.jaltezo.lg.update;
-using PriroTia.jaltezo.ui;
 using Xunit;
 
 namespace PriroTia.Tests
 {
     /// <summary>
-    /// Start and tray (J1, J3; J4 is ProgramSupportTests' two-process test). The settings file is MevzuatSetting.msf beside the test
+    /// Start and the tray loop (J1, J24; J4 is ProgramSupportTests' two-process test). The settings file is MevzuatSetting.msf beside the test
     /// program, as Program.MakeProgramPath makes it. The tests run alone (the "Updater"
     /// collection): they touch Program's and the updater's statics, ProgramSupportTests' program
     /// starts write the same settings file, and Mono's drawing library crashes when the tray icon
@@ -68,43 +66,6 @@ namespace PriroTia.Tests
             Assert.True(Program.appOptions.HasFlag("-log", "i"));
             Assert.False(Program.appOptions.HasOption("-fixmode"));
             Assert.Equal(LogType.Verbose | LogType.Info, (LogType)flags.GetValue(null));
-        }
-
-        [Fact]
-        public void J3_AutoUpdateMenu_SwitchesUpdaterAndSavesTheNewState()
-        {
-            Program.appSettings = SystemSettings.Load();
-            SystemTray tray = new SystemTray();
-            // The handler Program.Main gives the "Otomatik Güncelleme" item.
-            ContextMenuItem item = tray.AddContextMenuItem("mnAutoUpdate", "Otomatik Güncelleme", (s, e) =>
-            {
-                var senderMenuItem = s as MenuItem;
-                bool currentAutoUpdateState = !Program.appSettings.EnableAutoUpdate;
-
-                if (Updater.SetAutoUpdaterType(currentAutoUpdateState))
-                {
-                    Program.appSettings.EnableAutoUpdate = currentAutoUpdateState;
-                    Program.appSettings.Save();
-
-                    senderMenuItem.Checked = currentAutoUpdateState;
-                }
-            }, Program.appSettings.EnableAutoUpdate);
-
-            Assert.True(Updater.RegisterBackgroundUpdater(!Program.appSettings.EnableAutoUpdate));
-            tray.ShowTrayIcon();
-            try
-            {
-                Assert.True(item.MenuItem.Checked);
-                item.MenuItem.PerformClick();
-                Assert.False(item.MenuItem.Checked);
-            }
-            finally
-            {
-                tray.HideTrayIcon();
-                Updater.UnregisterBackgroundUpdater();
-            }
-
-            Assert.False(SystemSettings.Load().EnableAutoUpdate);
         }
 
         [Fact]

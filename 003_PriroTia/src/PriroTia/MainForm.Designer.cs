@@ -55,7 +55,6 @@ namespace PriroTia
             this.tabBelgeler = new DevExpress.XtraTab.XtraTabControl();
             this.ssDurum = new System.Windows.Forms.StatusStrip();
             this.lblDurum = new System.Windows.Forms.ToolStripStatusLabel();
-            this.tmrSecenekler = new System.Windows.Forms.Timer(this.components);
             this.pnlUst.SuspendLayout();
             this.splitAna.Panel1.SuspendLayout();
             this.splitAna.Panel2.SuspendLayout();
@@ -326,11 +325,6 @@ namespace PriroTia
             this.lblDurum.Spring = true;
             this.lblDurum.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // tmrSecenekler
-            // 
-            this.tmrSecenekler.Interval = 1000;
-            this.tmrSecenekler.Tick += new System.EventHandler(this.tmrSecenekler_Tick);
-            // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -392,6 +386,5 @@ namespace PriroTia
         private System.Windows.Forms.ToolStripMenuItem miYerImi;
         private System.Windows.Forms.StatusStrip ssDurum;
         private System.Windows.Forms.ToolStripStatusLabel lblDurum;
-        private System.Windows.Forms.Timer tmrSecenekler;
     }
 }

@@ -27,7 +27,7 @@ namespace PriroTia
         private DataLayer dl = new DataLayer();
 
         /// <summary>
-        /// Program's live option list: options added while the window is open are applied too.
+        /// Program's option list, applied once when the window loads.
         /// </summary>
         private List<string> loadOptions = null;
         private int appliedOptionCount = 0;
@@ -82,14 +82,6 @@ namespace PriroTia
         {
             // Options are applied once the window exists, since the hosted forms report to
             // Program.StaticMainForm's status bar.
-            ApplyLoadOptions();
-
-            if (loadOptions != null)
-                tmrSecenekler.Start();
-        }
-
-        private void tmrSecenekler_Tick(object sender, EventArgs e)
-        {
             ApplyLoadOptions();
         }
 

@@ -44,9 +44,9 @@ namespace PriroTia
         }
 
         /// <summary>
-        /// Blocks until a button is pressed and returns its result. Escape and the close box stand
-        /// for İptal, or for Tamam when it is the only button; YesNo and AbortRetryIgnore boxes
-        /// have no close box, as with MessageBox.
+        /// Blocks until a button is pressed and returns its result. The callers use OK and YesNo:
+        /// Escape and the close box stand for Tamam; a YesNo box has no close box, as with
+        /// MessageBox.
         /// </summary>
         public static DialogResult Show(string msg, string title, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
@@ -91,25 +91,9 @@ namespace PriroTia
 
             switch (buttons)
             {
-                case MessageBoxButtons.OKCancel:
-                    texts = new string[] { "Tamam", "İptal" };
-                    results = new DialogResult[] { DialogResult.OK, DialogResult.Cancel };
-                    break;
-                case MessageBoxButtons.AbortRetryIgnore:
-                    texts = new string[] { "Durdur", "Yeniden Dene", "Yoksay" };
-                    results = new DialogResult[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore };
-                    break;
-                case MessageBoxButtons.YesNoCancel:
-                    texts = new string[] { "Evet", "Hayır", "İptal" };
-                    results = new DialogResult[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel };
-                    break;
                 case MessageBoxButtons.YesNo:
                     texts = new string[] { "Evet", "Hayır" };
                     results = new DialogResult[] { DialogResult.Yes, DialogResult.No };
-                    break;
-                case MessageBoxButtons.RetryCancel:
-                    texts = new string[] { "Yeniden Dene", "İptal" };
-                    results = new DialogResult[] { DialogResult.Retry, DialogResult.Cancel };
                     break;
                 default:
                     texts = new string[] { "Tamam" };
@@ -131,9 +115,6 @@ namespace PriroTia
                 btns[i].Text = texts[i];
                 btns[i].DialogResult = results[i];
                 btns[i].Width = Math.Max(btns[i].Width, TextRenderer.MeasureText(texts[i], btns[i].Font).Width + 20);
-
-                if (results[i] == DialogResult.Cancel)
-                    this.CancelButton = btns[i];
             }
 
             if (buttons == MessageBoxButtons.OK)

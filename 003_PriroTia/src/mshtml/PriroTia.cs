@@ -61,8 +61,8 @@ namespace mshtml
         }
 
         /// <summary>
-        /// Returned as IDispatch rather than a typed collection, so callers cast it, for example to
-        /// IHTMLElementCollection.
+        /// Returned as IDispatch rather than a typed collection and typed dynamic, so callers take
+        /// it as IHTMLElementCollection with or without a cast.
         /// </summary>
         dynamic children
         {

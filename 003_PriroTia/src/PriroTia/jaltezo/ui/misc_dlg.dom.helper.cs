@@ -518,8 +518,7 @@ namespace PriroTia.jaltezo.ui
                 eid = string.Format(@"<font id=""{0}"" name=""{0}"" style=""background-color: {1};"">", id, hi.color);
                 // The original text is kept, not the keyword, so the letter case shown in the
                 // document stays as it was.
-                elementHtml = elementHtml.Remove(f, keyword.Length);
-                elementHtml = elementHtml.Insert(f, eid + keyword + stFont);
+                elementHtml = elementHtml.Insert(f + keyword.Length, stFont).Insert(f, eid);
                 // Moves past the opening tag and the keyword; the search restarts at the closing
                 // tag, which cannot match keyword text that contains no markup.
                 f += eid.Length + keyword.Length;                                
