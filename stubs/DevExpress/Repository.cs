@@ -28,10 +28,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public EditorButton(ButtonPredefines kind)
         {
-            Kind = kind;
         }
-
-        public ButtonPredefines Kind { get; private set; }
     }
 
     /// <summary>
@@ -41,12 +38,10 @@ namespace DevExpress.XtraEditors.Controls
     {
         public ImageComboBoxItem(string description, object value, int imageIndex)
         {
-            Description = description;
             Value = value;
             ImageIndex = imageIndex;
         }
 
-        public string Description { get; private set; }
         public object Value { get; private set; }
         public int ImageIndex { get; private set; }
     }

@@ -2,7 +2,6 @@
 // the forms' designer code sets, written from the program's own calls. Nothing here comes from
 // DevExpress; the settings are applied to the Windows Forms controls the stand-in controls derive from.
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
@@ -10,15 +9,15 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { Default, True, False }
+    public enum DefaultBoolean { True, False }
 
     public enum HorzAlignment { Default, Center }
 
     public enum VertAlignment { Default, Top, Center }
 
-    public enum WordWrap { Default, Wrap }
+    public enum WordWrap { Wrap }
 
-    public enum GroupElementLocation { Default, BeforeText }
+    public enum GroupElementLocation { BeforeText }
 
     /// <summary>
     /// Settings the designer writes between BeginInit and EndInit: the owner applies them once at
@@ -212,10 +211,6 @@ namespace DevExpress.Utils
         private bool initializing;
         private ImageCollectionStreamer pendingStream;
 
-        public ImageCollection()
-        {
-        }
-
         public ImageCollection(IContainer container)
         {
             container.Add(this);
@@ -259,22 +254,12 @@ namespace DevExpress.Utils
         }
 
         /// <summary>
-        /// The images in order, with the key names the designer gives them.
+        /// The images in order.
         /// </summary>
         public class ImageItems : Collection<Image>
         {
-            private readonly List<string> keys = new List<string>();
-
             public void SetKeyName(int index, string name)
             {
-                while (keys.Count <= index)
-                    keys.Add("");
-                keys[index] = name;
-            }
-
-            public IList<string> Keys
-            {
-                get { return keys.AsReadOnly(); }
             }
 
             internal Image[] ToArray()

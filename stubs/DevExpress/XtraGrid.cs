@@ -486,7 +486,7 @@ namespace DevExpress.XtraGrid.Views.Layout
 namespace DevExpress.XtraGrid.Columns
 {
     /// <summary>
-    /// The columns of a GridView; adding or removing one refreshes the view.
+    /// The columns of a GridView; adding one refreshes the view.
     /// </summary>
     public class GridColumnCollection : Collection<GridColumn>
     {
@@ -507,13 +507,6 @@ namespace DevExpress.XtraGrid.Columns
         {
             base.InsertItem(index, item);
             item.View = view;
-            view.OnSettingChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].View = null;
-            base.RemoveItem(index);
             view.OnSettingChanged();
         }
     }
