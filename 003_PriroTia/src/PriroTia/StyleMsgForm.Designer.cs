@@ -33,7 +33,6 @@ namespace PriroTia
             this.pnlButtons = new System.Windows.Forms.Panel();
             this.btnOne = new System.Windows.Forms.Button();
             this.btnTwo = new System.Windows.Forms.Button();
-            this.btnThree = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.picIcon)).BeginInit();
             this.pnlButtons.SuspendLayout();
             this.SuspendLayout();
@@ -59,7 +58,6 @@ namespace PriroTia
             // pnlButtons
             // 
             this.pnlButtons.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(240)))), ((int)(((byte)(240)))));
-            this.pnlButtons.Controls.Add(this.btnThree);
             this.pnlButtons.Controls.Add(this.btnTwo);
             this.pnlButtons.Controls.Add(this.btnOne);
             this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -83,14 +81,6 @@ namespace PriroTia
             this.btnTwo.Size = new System.Drawing.Size(88, 26);
             this.btnTwo.TabIndex = 1;
             this.btnTwo.UseVisualStyleBackColor = true;
-            // 
-            // btnThree
-            // 
-            this.btnThree.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.btnThree.Name = "btnThree";
-            this.btnThree.Size = new System.Drawing.Size(88, 26);
-            this.btnThree.TabIndex = 2;
-            this.btnThree.UseVisualStyleBackColor = true;
             // 
             // StyleMsgForm
             // 
@@ -122,6 +112,5 @@ namespace PriroTia
         private System.Windows.Forms.Panel pnlButtons;
         private System.Windows.Forms.Button btnOne;
         private System.Windows.Forms.Button btnTwo;
-        private System.Windows.Forms.Button btnThree;
     }
 }

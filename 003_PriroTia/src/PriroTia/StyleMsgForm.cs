@@ -85,7 +85,7 @@ namespace PriroTia
 
         private void SetButtons(MessageBoxButtons buttons)
         {
-            Button[] btns = { btnOne, btnTwo, btnThree };
+            Button[] btns = { btnOne, btnTwo };
             string[] texts;
             DialogResult[] results;
 
@@ -140,7 +140,7 @@ namespace PriroTia
             lblMessage.Top = MARGIN;
             lblMessage.Size = new Size(textWidth, textHeight);
 
-            Button[] btns = { btnOne, btnTwo, btnThree };
+            Button[] btns = { btnOne, btnTwo };
             int buttonsWidth = 0;
             for (int i = 0; i < buttonCount; i++)
                 buttonsWidth += btns[i].Width + BUTTON_GAP;
