@@ -103,8 +103,9 @@ public class AsyncTask<BackgroundProgressParamType, ReturnType> {
             else if (asyncObj.onPostExecute != null)
                 asyncObj.onPostExecute(result);
         }
-        catch
+        catch (Exception e)
         {
+            Log.Error("AsyncTask handled exception: {0}", e.Message);
         }
         finally
         {
@@ -217,7 +218,10 @@ public class AsyncTask<BackgroundProgressParamType, ReturnType> {
     }
     public void Wait()
     {
-        Locker.WaitOne();
+        // On the invoker's own thread the worker's Invoke needs this thread's messages, so they
+        // are pumped while waiting.
+        while (!Locker.WaitOne(Invoker != null && !Invoker.InvokeRequired ? 50 : Timeout.Infinite))
+            Application.DoEvents();
     }
 
     public Enum None

@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using RegistrationClientLibrary.Core;
+using RegistrationClientLibrary.Core.RestfulIo;
 using RegistrationClientLibrary.Core.Util;
 using RegistrationServerLibrary.Core.Registration;
 using Xunit;
@@ -97,6 +98,9 @@ namespace PriroTia.Tests
                     Assert.Equal("Geçersiz istek", Api.LastStatusString);
                     Assert.Equal("/Customer/GetUserLockState?machineId=" + Api.HardwareId + "&customerId=7",
                         Assert.Single(server.Requests).PathAndQuery);
+                    // a host given with its secure scheme keeps it
+                    Assert.Equal("https://downloads.example:8082/Customer/GetUserLockState",
+                        new RestRequest("https://downloads.example:8082", "Customer", "GetUserLockState").ToString());
                 }
                 finally
                 {
@@ -132,6 +136,19 @@ namespace PriroTia.Tests
                     Api.OnRequestInternetStatus -= offline;
                     Api.OnApiError -= handler;
                 }
+            }
+        }
+
+        [Fact]
+        public void Api_NumberSentAsTextBeyondLong_GivesTheDefault()
+        {
+            using (TestServer server = new TestServer("{\"status\":\"SUCCESS\",\"obtainTicket\":\"T1\",\"customerId\":\"123456789012345678901\"}"))
+            {
+                Api.Initialize(server.Host);
+                string ticket = null;
+
+                Assert.Equal(0, Api.CreateNewCustomer(MakeCustomer(), ref ticket));
+                Assert.Equal("T1", ticket);
             }
         }
 

@@ -207,11 +207,12 @@ namespace PriroTia.Tests
             using (var server = new Server(f => "{\"status\":\"WRONG_CUSTOMER_LOGIN_DATA\"}"))
             using (var form = new MissingLicenseLoaderForm())
             {
-                Call(form, "LoadExistingLicense", "ali@ornek.com", "gizli");
+                Call(form, "LoadExistingLicense", "ali+is@ornek.com", "gizli şifre&1=2");
 
                 var req = server.Next();
                 Assert.EndsWith("/Management/License/GetGetExistsLicenseWithVersion", req.Item1.AbsolutePath);
-                Assert.Contains("&custMail=ali@ornek.com&custPassword=gizli&", WebUtility.UrlDecode(req.Item1.Query));
+                Assert.Equal("ali+is@ornek.com", WebUtility.UrlDecode(req.Item1.Query.Split('&').First(a => a.StartsWith("custMail=")).Substring(9)));
+                Assert.Equal("gizli şifre&1=2", WebUtility.UrlDecode(req.Item1.Query.Split('&').First(a => a.StartsWith("custPassword=")).Substring(13)));
                 WaitFor(() => ((Control)Get(form, "btnLoad")).Enabled);
 
                 Assert.Equal("Lisans yüklenemedi. Sebebi, Müşteri kullanıcı mail veya parolası geçersiz", ((Control)Get(form, "lblMessage")).Text);

@@ -4,6 +4,8 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using PriroTia.jaltezo.lg.sys;
 using PriroTia.jaltezo.lg.update.app;
 using SharedImpl.core.shared;
@@ -13,8 +15,8 @@ namespace PriroTia.Tests
 {
     /// <summary>
     /// A second start signalling the first (J4), the crash handler's exception detail (J5), the
-    /// updater that the built program carries for the server's restart command (J25) and
-    /// the phrase rules of Stat that the full-text search uses (J15).
+    /// updater that the built program carries for the server's restart command (J25), the forms'
+    /// AsyncTask and the phrase rules of Stat that the full-text search uses (J15).
     /// </summary>
     public class ProgramSupportTests
     {
@@ -139,9 +141,30 @@ namespace PriroTia.Tests
             Assert.Contains("ThrowInner", detail);
             Assert.True(detail.IndexOf("dis hata") < detail.IndexOf("ic hata"));
             Assert.True(detail.IndexOf("ThrowOuter") < detail.IndexOf("System.ArgumentException"));
-            // The crash handler turns only CRLF into VBScript line joins; a bare LF would break
-            // the message script.
+            // Its lines end with CRLF.
             Assert.DoesNotContain("\n", detail.Replace("\r\n", ""));
+        }
+
+        [Fact]
+        public void AsyncTask_WaitOnTheFormsOwnThread_LetsTheResultThrough()
+        {
+            Task<bool> run = Task.Run(() =>
+            {
+                using (Form form = new Form())
+                {
+                    IntPtr handle = form.Handle;
+                    bool posted = false;
+                    AsyncTask<bool> task = new AsyncTask<bool>(form);
+                    task.doInBackground = () => true;
+                    task.onPostExecute = r => posted = r;
+                    task.Execute();
+                    task.Wait();
+                    return posted;
+                }
+            });
+
+            Assert.True(run.Wait(5000));
+            Assert.True(run.Result);
         }
 
         [Fact]

@@ -1,10 +1,12 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using PriroTia.jaltezo.io.data.log;
 using PriroTia.jaltezo.lg.sys;
+using PriroTia.jaltezo.ui;
 using Xunit;
 
 namespace PriroTia.Tests
@@ -66,6 +68,33 @@ namespace PriroTia.Tests
             Assert.True(Program.appOptions.HasFlag("-log", "i"));
             Assert.False(Program.appOptions.HasOption("-fixmode"));
             Assert.Equal(LogType.Verbose | LogType.Info, (LogType)flags.GetValue(null));
+
+            // Under Turkish culture "I" lower-cases to "ı": options and flags still match.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+            try
+            {
+                typeof(Program).GetMethod("ParseOptions", Private).Invoke(null, new object[] { new[] { "-FIXMODE", "-log", "I" } });
+                Assert.True(Program.appOptions.HasOption("-fixmode"));
+                Assert.True(Program.appOptions.HasFlag("-LOG", "I"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void J3_TrayMenuItemAddedAfterShowing_HidesWithTheRest()
+        {
+            SystemTray tray = new SystemTray();
+            ContextMenuItem open = tray.AddContextMenuItem("mnShowApp", "Mevzuat Arşivi'ni Aç", null);
+            tray.ShowTrayIcon();
+            tray.AddContextMenuItem("mnCloseApp", "Çıkış", null);
+
+            tray.HideTrayIcon();
+
+            Assert.Null(open.MenuItem);
         }
 
         [Fact]

@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using MevzUpdatePackerSvc;
 using PriroTia.jaltezo.io.data;
+using PriroTia.jaltezo.io.net.filedownloader;
 using PriroTia.jaltezo.lg.sys;
 using PriroTia.jaltezo.lg.update;
 using RegistrationClientLibrary.Core;
@@ -95,13 +96,18 @@ namespace PriroTia.Tests
                         data = Encoding.UTF8.GetBytes(updateList);
                     else if (path.StartsWith("/Management/License/SetLastUpdateDateOfLicense"))
                         data = Encoding.UTF8.GetBytes("{\"status\":\"SUCCESS\"}");
+                    else if (path.StartsWith("/updates/slow"))
+                        Thread.Sleep(3000);
                     else if (path.StartsWith("/updates/"))
                         packages.TryGetValue(Path.GetFileNameWithoutExtension(ctx.Request.Url.AbsolutePath), out data);
 
                     if (data == null)
                         ctx.Response.StatusCode = 404;
                     else
+                    {
+                        ctx.Response.ContentLength64 = data.Length;
                         ctx.Response.OutputStream.Write(data, 0, data.Length);
+                    }
                     ctx.Response.Close();
                 }
             }
@@ -198,9 +204,34 @@ namespace PriroTia.Tests
         {
             PublishGood("p1");
             Updater u = Checked("[\"p1\"]");
+            List<int> progress = new List<int>();
+            u.OnProgress += (t, e) =>
+            {
+                if (t == UpdateProgressType.DownloadingProgress)
+                    progress.Add(((DownloadingEventArg)e).Progress);
+            };
 
             Assert.True(u.DownloadUpdates());
             Assert.Equal(packages["p1"], File.ReadAllBytes(Path.Combine(downloads, "p1.mup")));
+            Assert.Equal(100, progress.Last());
+        }
+
+        [Fact]
+        public void J22_CancelledDownloadIsReportedAndLeavesNoFile()
+        {
+            FileDownloader fd = new FileDownloader();
+            ManualResetEvent completed = new ManualResetEvent(false);
+            System.ComponentModel.AsyncCompletedEventArgs result = null;
+            fd.DownloadFileCompleted += (s, e) => { result = e; completed.Set(); };
+
+            fd.QueueAsyncDownload(new Uri(Predefinitions.PD_DOWNLOAD_SERVER_URI + "slow.mup"), Path.Combine(downloads, "slow.mup"), "p");
+            Thread.Sleep(500);
+            fd.CancelAsync();
+
+            Assert.True(completed.WaitOne(5000));
+            Assert.True(result.Cancelled);
+            Assert.Equal("p", result.UserState);
+            Assert.False(File.Exists(Path.Combine(downloads, "slow.mup")));
         }
 
         [Fact]
@@ -251,6 +282,12 @@ namespace PriroTia.Tests
             Assert.Equal("p1", dl.GetLastAppliedUpdatePackage());
             Assert.False(File.Exists(Path.Combine(downloads, "p1.mup")));
             Assert.Equal(1, Requests("/Management/License/SetLastUpdateDateOfLicense?machineId=" + Api.HardwareId + "&licenseId=LIC-7"));
+
+            // a column is found by its whole name, not inside a longer one before it
+            UpdateItem link = new UpdateItem(OperationType.Insert, "LINKLER", "ID", 1, false);
+            link.AddUpdateField(new ColumnValue { Column = "ILGILI_BASLIK_ID", SqlType = "int", Value = 11 });
+            link.AddUpdateField(new ColumnValue { Column = "BASLIK_ID", SqlType = "int", Value = 10 });
+            Assert.Equal(10, link.GetColumnValue("BASLIK_ID"));
         }
 
         [Fact]

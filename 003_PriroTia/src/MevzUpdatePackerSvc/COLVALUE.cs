@@ -168,9 +168,9 @@ namespace MevzUpdatePackerSvc
         {
             foreach (var item in ColumnValues)
             {
-                // This is a case-insensitive substring match, so asking for "ID" returns the first
-                // column whose name contains it, e.g. "USERID".
-                if (item.Column.IndexOf(colName, StringComparison.OrdinalIgnoreCase) != -1)
+                // The whole name is matched, ignoring case, so asking for "BASLIK_ID" never returns
+                // "ILGILI_BASLIK_ID".
+                if (string.Equals(item.Column, colName, StringComparison.OrdinalIgnoreCase))
                 {
                     return item.Value;
                 }

@@ -98,8 +98,12 @@ namespace MevzUpdatePackerSvc
         }
         catch (Exception e)
         { 
-          // A null result makes the constructor throw "No record populated".
-          return null;
+          // The constructor's failure, with the cause kept.
+          throw new Exception("No record populated", e);
+        }
+        finally
+        {
+          cn.Dispose();
         }
       }
       RecordColumnItem[]  result = new RecordColumnItem[list.Count];

@@ -27,8 +27,7 @@ namespace MevzUpdatePackerSvc
 
     /// <summary>
     /// Reads column metadata from INFORMATION_SCHEMA and leaves out columns the policy marks
-    /// Exclude. On any error the columns read so far are returned, so the schema can be partial or
-    /// empty.
+    /// Exclude. An error is thrown on, so no partial schema is kept.
     /// </summary>
     public static TableSchema LoadSchema(string tableName, string connStr, UpdatePackerPolicy policy)
     {
@@ -71,9 +70,9 @@ namespace MevzUpdatePackerSvc
         conn.Close();
         conn.Dispose();
       }
-      catch (Exception e)
+      finally
       {
-                
+        conn.Dispose();
       }
       return new TableSchema 
       {

@@ -22,7 +22,7 @@ namespace PriroTia
         {
             // '\0' turns off masking so the password shows as plain text.
             txtPassword.PasswordChar = chkShowAsPlain.Checked ? '\0' : '•';
-            txtPassword.TextAlign = chkShowAsPlain.Checked ? HorizontalAlignment.Center : HorizontalAlignment.Left;
+            txtPassword.TextAlign = chkShowAsPlain.Checked ? HorizontalAlignment.Left : HorizontalAlignment.Center;
         }
 
         private void btnOk_Click(object sender, EventArgs e)

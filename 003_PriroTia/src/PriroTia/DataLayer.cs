@@ -120,7 +120,7 @@ namespace PriroTia
 
                     // Only when the age filter is off, rows whose edit date falls on 1970-01-01
                     // are left out of the list.
-                    if ( ux_expiration_days == 0 )
+                    if ( ux_expiration_days <= 0 )
                     {
                         // ux_expiration_days = 0 ise veri tabaninda duzenleme tarihi null olmayan fakat kullanici tarafinda 
                         // degistirmemis (DUZENLEME_TARIHI = 1970.1.1) herhangi bir kayit varsa onu filtrele

@@ -91,9 +91,10 @@ namespace PriroTia
         {
             foreach (OptionItem i in options)
             {
-                // The third argument makes the match ignore case, so "Option1" finds "option1".
-                // The first match in insertion order wins.
-                if (String.Compare(i.Option, option, true) == 0)
+                // The match ignores case the same way under every culture, so "Option1" finds
+                // "option1" (and "-FIXMODE" finds "-fixmode" under Turkish too). The first match in
+                // insertion order wins.
+                if (String.Compare(i.Option, option, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     return i;
                 }
@@ -129,7 +130,7 @@ namespace PriroTia
             // Flags are matched ignoring case and duplicates are allowed; any one match is enough.
             foreach (string f in opt.OptionFlags)
             {
-                if (String.Compare(f, flag, true) == 0)
+                if (String.Compare(f, flag, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     return true;
                 }

@@ -119,13 +119,14 @@ namespace PriroTia
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
         }
         /// <summary>
-        /// Turns each CRLF into a VBScript Chr(13) &amp; Chr(10) join so the text fits in one
-        /// string literal. For example a\r\nb becomes "a" &amp; Chr(13) &amp; Chr(10) &amp; "b".
-        /// Double quotes inside the text are not escaped.
+        /// Turns each line break (CRLF, LF or CR) into a VBScript Chr(13) &amp; Chr(10) join so the
+        /// text fits in one string literal. For example a\r\nb becomes "a" &amp; Chr(13) &amp;
+        /// Chr(10) &amp; "b". Double quotes inside the text are doubled, as VBScript escapes them.
         /// </summary>
         private static string ConvertToVBScriptString(string s)
         {
-            s = s.Replace("\r\n", "\" & Chr(13) & Chr(10) & \"");
+            s = s.Replace("\"", "\"\"").Replace("\r\n", "\n").Replace('\r', '\n');
+            s = s.Replace("\n", "\" & Chr(13) & Chr(10) & \"");
             return "\"" + s + "\"";
         }
         private static void DispatchHandledExceptionToGlobalHandler(Exception ex)
@@ -241,6 +242,7 @@ namespace PriroTia
                 {
 
                 }
+                ping.Dispose();
 
                 Log.Verbose("Internet Status={0}", netConnStatus);
                 return netConnStatus;
@@ -786,7 +788,7 @@ namespace PriroTia
 
             while (opCol.MoveNext())
             {
-                opt = opCol.Current.ToString().ToLower();
+                opt = opCol.Current.ToString().ToLowerInvariant();
 
                 OptionList.OptionItem oi;
 
@@ -796,7 +798,7 @@ namespace PriroTia
                         oi = appOptions.AddOption(opt);
                         if (!opCol.MoveNext()) return; // Belirtilmemiş ise çık
 
-                        opdt = opCol.Current.ToString().ToLower();
+                        opdt = opCol.Current.ToString().ToLowerInvariant();
                         foreach (char type in opdt)
                         {
                             oi.OptionFlags.Add(type.ToString());

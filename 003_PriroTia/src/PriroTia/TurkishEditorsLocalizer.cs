@@ -15,8 +15,8 @@ namespace PriroTia
             get { return "Turkish"; }
         }
         /// <summary>
-        /// Returns the Turkish text for a known id. Any id with no case falls through to the empty
-        /// string at the end, so that control shows blank text.
+        /// Returns the Turkish text for a known id. Any id with no case falls through to the base
+        /// text at the end.
         /// </summary>
         public override string GetLocalizedString(StringId id) {
             switch (id) {
@@ -556,7 +556,7 @@ namespace PriroTia
                     return "Evet";
             }
             // Fallback for every id without a case above.
-            return "";
+            return base.GetLocalizedString(id);
         }
     }
 }

@@ -4,8 +4,7 @@ namespace PriroTia
 {
     /// <summary>
     /// Supplies Turkish texts for the grid control's built-in strings by overriding GridLocalizer.
-    /// Any GridStringId without a case below gets an empty string, not the base class text, so a
-    /// new id the grid starts asking for shows up blank until a case is added for it.
+    /// Any GridStringId without a case below gets the base class text.
     /// </summary>
     public class TurkishGridLocalizer : GridLocalizer
     {
@@ -26,8 +25,8 @@ namespace PriroTia
         /// <returns>The text of the requested localized resource.</returns>
         public override string GetLocalizedString(GridStringId id)
         {
-            // The empty string set here is replaced by every case that matches. An id that matches
-            // no case keeps an empty value, and the default branch sets the same value again.
+            // The empty string set here is replaced by every case that matches, and by the base
+            // text in the default branch.
             string res = "";
             switch (id)
             {
@@ -48,7 +47,7 @@ namespace PriroTia
                     case GridStringId.ColumnViewExceptionMessage:
                         // This is shown when a cell value fails validation. The wording asks
                         // whether to fix the value, so it has to fit the dialog's yes/no choice.
-                        res = "Değeri doğrulamak istiyor musunuz?";
+                        res = "Değeri düzeltmek istiyor musunuz?";
                         break;
                     case GridStringId.CustomFilterDialog2FieldCaption:
                         // Represents the text of the caption of the column selection combo box used in the FilterDialog 
@@ -586,14 +585,12 @@ namespace PriroTia
                         res = "Hata";
                         break;
                 // Every id not listed above, including ids that later grid versions may add,
-                // returns an empty string instead of falling back to base.GetLocalizedString.
-                // Texts that are deliberately left out will appear blank in the UI.
+                // falls back to base.GetLocalizedString.
                 default:
-                    res = "";
+                    res = base.GetLocalizedString(id);
                     break;
             }
-            // Only a string literal is ever assigned to res, so it is never null. Callers get
-            // either a translation or an empty string.
+            // Callers get either a translation or the base text.
             return res;
         }
         #endregion

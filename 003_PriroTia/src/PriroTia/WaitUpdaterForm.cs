@@ -47,7 +47,7 @@ namespace PriroTia
           
           tryCount = 5;
           // The delete can fail while the exiting process still holds the file. Failures are
-          // swallowed and the delete is tried up to five times.
+          // swallowed and the delete is tried up to five times, one second apart.
           while (tryCount-- > 0)
           {
             try
@@ -55,7 +55,7 @@ namespace PriroTia
               System.IO.File.Delete(Program.MakeProgramPath("mevzupdate.exe"));
               break;
             }
-            catch { }
+            catch { System.Threading.Thread.Sleep(1000); }
           }
 
         }

@@ -28,7 +28,7 @@ namespace RegistrationClientLibrary.Core.RestfulIo
             Function = func;
             JsonContext = jsonContext;
 
-            if (!Domain.StartsWith("http://", StringComparison.OrdinalIgnoreCase))
+            if (!Domain.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !Domain.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
             {
                 Domain = "http://" + Domain;
             }
@@ -142,13 +142,14 @@ namespace RegistrationClientLibrary.Core.RestfulIo
 
                     // k counts keys so '&' separates keys but never trails the last one; a=[1,2],
                     // b=[3] gives "?a=1&a=2&b=3". Key order follows the dictionary's enumeration.
+                    // Values are escaped, so "a+b&c" reaches the server as one value.
                     int k = 0;
                     foreach (string key in ArgumentList.Keys)
                     {
                         List<string> values = ArgumentList[key];
                         for (int i = 0; i < values.Count; i++)
                         {
-                            sb.AppendFormat("{0}={1}", key, values[i]);
+                            sb.AppendFormat("{0}={1}", key, Uri.EscapeDataString(values[i] ?? ""));
                             if (i != (values.Count - 1))
                             {
                                 sb.Append('&');

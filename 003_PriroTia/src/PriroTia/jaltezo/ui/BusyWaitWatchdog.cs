@@ -18,8 +18,9 @@ namespace PriroTia.jaltezo.ui
         static WatchdogExpiredHandler WatchdogExpired;
 
         /// <summary>
-        /// In User mode the timer checks whether the wait has gone past expirationInterval and then
-        /// fires right away. In Exclusive mode every tick renews the reset time.
+        /// In User mode the timer checks whether the wait has gone past expirationInterval; then it
+        /// goes back to Exclusive mode and WatchdogExpired is raised once. In Exclusive mode every
+        /// tick renews the reset time.
         /// </summary>
         private static void TimerExpire(object state)
         {
@@ -30,7 +31,9 @@ namespace PriroTia.jaltezo.ui
                 {
                     if (span.TotalMilliseconds > expirationInterval)
                     {
-                        busyWatchdogTimer.Change(0, -1);
+                        ResetBusyWait(CallMode.Exclusive, true);
+                        if (WatchdogExpired != null)
+                            WatchdogExpired();
                     }
                     return;
                 }

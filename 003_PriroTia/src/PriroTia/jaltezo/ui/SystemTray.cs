@@ -87,15 +87,16 @@ namespace PriroTia.jaltezo.ui
         }
 
         /// <summary>
-        /// Must follow ShowTrayIcon, since ni and each MenuItem are null before it. Clearing the
-        /// link makes later Text changes update only the stored caption.
+        /// Must follow ShowTrayIcon, since ni is null before it. Clearing the link makes later
+        /// Text changes update only the stored caption.
         /// </summary>
         public void HideTrayIcon()
         {
             ni.Visible = false;
             foreach (ContextMenuItem c in items)
             {
-                c.MenuItem.Dispose();
+                if (c.MenuItem != null)
+                    c.MenuItem.Dispose();
                 c.MenuItem = null;
             }
             ni.ContextMenu.Dispose();

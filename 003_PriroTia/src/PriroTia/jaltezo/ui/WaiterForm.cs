@@ -49,16 +49,17 @@ namespace PriroTia.jaltezo.ui
             // Invoke needs the window handle, which exists once Load has fired; waits at most 5000
             // ms for it.
             bool handleValid = loadedEvent.WaitOne(5000); // give it 5 seconds max
-            closeEvent.Reset();
-            if (handleValid)
+            // A form that the user has already closed is not closed again.
+            if (handleValid && !closeEvent.WaitOne(0))
             {
                 form.Invoke(new MethodInvoker(() =>
                 {
                     form.Close();
                 }));
             }
-            // Returns only after FormClosed has fired.
-            closeEvent.WaitOne();
+            // Returns after FormClosed has fired; a form that has not loaded in time is not waited for.
+            if (handleValid)
+                closeEvent.WaitOne();
         }
 
     }

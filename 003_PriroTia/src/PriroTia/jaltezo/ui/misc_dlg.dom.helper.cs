@@ -242,9 +242,9 @@ namespace PriroTia.jaltezo.ui
 
         private IHTMLElement GetElementByTag(string tag, int index = 0)
         {
-            // getElementsByTagName's item takes (name, index); passing Missing as the name selects
-            // by position.
-            try { return (dom as IHTMLDocument3).getElementsByTagName(tag).item(System.Type.Missing, index); }
+            // getElementsByTagName's item takes (name, index); a number as the name selects by
+            // position, as GetElementsByName does.
+            try { return (dom as IHTMLDocument3).getElementsByTagName(tag).item(index, System.Type.Missing); }
             catch { }
             return null;
 

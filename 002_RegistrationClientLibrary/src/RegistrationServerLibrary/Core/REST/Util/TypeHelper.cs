@@ -77,7 +77,7 @@ namespace RegistrationServerLibrary.Core.REST.Util
             {
                 value = value.Remove(0, 2);
                 vLength = value.Length;
-                if (IsHexDigitString(value))
+                if (vLength > 0 && IsHexDigitString(value))
                 {
                     if (vLength <= 4)
                         return typeof(short);
@@ -108,6 +108,10 @@ namespace RegistrationServerLibrary.Core.REST.Util
             {
                 return typeof(float);
             }
+            catch (OverflowException)
+            {
+                return typeof(string);
+            }
             return typeof(string);
         }
 
@@ -124,6 +128,8 @@ namespace RegistrationServerLibrary.Core.REST.Util
                 case TypeCode.Int64:
                 case TypeCode.UInt64:
                 case TypeCode.Single:
+                case TypeCode.Double:
+                case TypeCode.Decimal:
                     return true;
                 default:
                     return false;
@@ -169,21 +175,23 @@ namespace RegistrationServerLibrary.Core.REST.Util
         {
             object rObj = null;
             bool isExceptionOccured = false;
+            Exception cause = null;
             Type vType = DetermineType(value);
             try
             {
                 rObj = Convert.ChangeType(value, t);
             }
-            catch
+            catch (Exception ex)
             {
                 isExceptionOccured = true;            
+                cause = ex;
             }
             if(isExceptionOccured)
             {
                 try
                 {
                     throw new Exception(
-                        string.Format("Conversation exception: \"{0}\" to type: {1}", value, t.ToString())
+                        string.Format("Conversation exception: \"{0}\" to type: {1}", value, t.ToString()), cause
                     );
                 }
                 catch (Exception ex)

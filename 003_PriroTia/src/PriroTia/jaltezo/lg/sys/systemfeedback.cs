@@ -86,13 +86,21 @@ namespace PriroTia.jaltezo.lg.sys
             for (; dispatchAmount != 0 && deliveringQueue.Count > 0; dispatchAmount--)
             {
 
-                currentFeedback = deliveringQueue.Dequeue();
+                // Deliver may enqueue on another thread, and a timer pass and a shutdown pass may
+                // run at once.
+                lock (deliveringQueue)
+                {
+                    if (deliveringQueue.Count == 0)
+                        break;
+                    currentFeedback = deliveringQueue.Dequeue();
+                }
                 // The item's own priority is not passed on; every item is sent as Normal.
                 if (!Api.SendSystemFeedback(Program.currentCustomer.customer.CustomerID, currentFeedback.Ex, FeedbackPriority.Normal))
                 {
                     // A failed item goes to the back of the queue and the pass ends, so one
                     // unreachable server does not use up the whole batch.
-                    deliveringQueue.Enqueue(currentFeedback);
+                    lock (deliveringQueue)
+                        deliveringQueue.Enqueue(currentFeedback);
                     break;
                 }
 
@@ -175,7 +183,8 @@ namespace PriroTia.jaltezo.lg.sys
 
             FeedbackPack fbPack = new FeedbackPack{ Ex = ex, Prio = prio};
 
-            deliveringQueue.Enqueue(fbPack);
+            lock (deliveringQueue)
+                deliveringQueue.Enqueue(fbPack);
         }
 
         public static void Deliver(Exception ex)

@@ -31,6 +31,8 @@ namespace PriroTia.jaltezo.lg.update
         private static Thread backgroundWorker=null;
         private static BackgroundUpdaterInfo bui;
         private static UserNotifyForm notifyForm = null;
+        // Guards the worker's clean-up against ForceUpdater.
+        private static readonly object backgroundLock = new object();
 
         private class DownloadAsyncState
         {
@@ -112,6 +114,7 @@ namespace PriroTia.jaltezo.lg.update
             
             ast.lockObj = new ManualResetEvent(false);
             fd.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(wc_DownloadFileCompleted);
+            fd.DownloadProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(wc_DownloadProgressChanged);
 
             Log.Verbose("Downloading updates. avail update count: {0}", AvailableUpdateCount);
             foreach (string item in updatePacks)
@@ -306,9 +309,12 @@ namespace PriroTia.jaltezo.lg.update
                     CallProgressEvent(UpdateProgressType.Applying, new UpdateProgressEventArgBase() { ObjectName = item });
                     Log.Info("Executing queries");
                     if (!de.Commit())
+                    {
                         //Uygulama basarisizliksa ve veri tabani
                         //uygun degil ise islemi iptal et
+                        upif.Dispose();
                         break;
+                    }
 
                     CallProgressEvent(UpdateProgressType.Finishing, new UpdateProgressEventArgBase() { ObjectName = item });
                     
@@ -322,6 +328,7 @@ namespace PriroTia.jaltezo.lg.update
                 else
                 {
                     SystemFeedbackDispatcher.DeliverMessage("Update package unpack failed", RegistrationClientLibrary.Core.FeedbackPriority.Normal);
+                    upif.Dispose();
                     break;
                 }
                 upif.Dispose();
@@ -408,7 +415,7 @@ namespace PriroTia.jaltezo.lg.update
             }
             state.lockObj.Set();
         }
-        private void wc_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+        private void wc_DownloadProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             Updater.DownloadAsyncState state = e.UserState as Updater.DownloadAsyncState;
             DownloadingEventArg ev = state.state as DownloadingEventArg;
@@ -545,20 +552,26 @@ namespace PriroTia.jaltezo.lg.update
                     break;
                 }
             }
-            bui.running = false;
-            backgroundUpdaterObject = null;
-            backgroundUpdateEvent.Dispose();
-            backgroundUpdateEvent = null;
+            lock (backgroundLock)
+            {
+                bui.running = false;
+                backgroundUpdaterObject = null;
+                backgroundUpdateEvent.Dispose();
+                backgroundUpdateEvent = null;
+            }
             return;
         }
 
         public static void ForceUpdater(bool applyUpdates)
         {
-            if (backgroundUpdaterObject != null)
+            lock (backgroundLock)
             {
-                bui.forcedOncePurpose = applyUpdates ? BackgroundUpdaterInfo.WorkType.DownloadAndApply : BackgroundUpdaterInfo.WorkType.JustNotify;
-                backgroundUpdateEvent.Set();
-                return;
+                if (backgroundUpdaterObject != null)
+                {
+                    bui.forcedOncePurpose = applyUpdates ? BackgroundUpdaterInfo.WorkType.DownloadAndApply : BackgroundUpdaterInfo.WorkType.JustNotify;
+                    backgroundUpdateEvent.Set();
+                    return;
+                }
             }
             RegisterBackgroundUpdater(!applyUpdates,true);
         }

@@ -48,15 +48,32 @@ namespace PriroTia.jaltezo.io.net.filedownloader
                 requestor.Method = "GET";
                 // This call blocks on the worker thread; CancelAsync aborting the thread is what
                 // breaks out of it.
-                using (Stream s = requestor.GetResponse().GetResponseStream())
+                using (WebResponse response = requestor.GetResponse())
+                using (Stream s = response.GetResponseStream())
                 {
-                    s.CopyTo(fileIoStream);
+                    // Progress is told when the server gives the length.
+                    byte[] buffer = new byte[8192];
+                    long received = 0;
+                    int read, percent = -1;
+                    while ((read = s.Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        fileIoStream.Write(buffer, 0, read);
+                        received += read;
+                        int now = response.ContentLength > 0 ? (int)(received * 100 / response.ContentLength) : -1;
+                        if (DownloadProgressChanged != null && now != percent)
+                        {
+                            percent = now;
+                            DownloadProgressChanged(this, new ProgressChangedEventArgs(percent, userState));
+                        }
+                    }
                 }
                 requestor = null;                
             }
             catch (ThreadAbortException)
             {
                 //operation was cancelled by cancelasync method by the caller
+                // ResetAbort keeps the thread alive, so the completion event below is still raised.
+                Thread.ResetAbort();
                 cancelled = true;
             }
             catch (Exception ex)
@@ -65,6 +82,9 @@ namespace PriroTia.jaltezo.io.net.filedownloader
                 // A failure counts as cancelled too, so the partial file is deleted and the
                 // completion event carries both the error and Cancelled = true.
                 cancelled = true;
+                // CancelAsync's abort can arrive wrapped in the request's own exception.
+                if ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) != 0)
+                    Thread.ResetAbort();
             }
             finally
             {
@@ -122,5 +142,8 @@ namespace PriroTia.jaltezo.io.net.filedownloader
         }
 
         public event AsyncCompletedEventHandler DownloadFileCompleted;        
+
+        // Raised on the worker thread, as DownloadFileCompleted.
+        public event ProgressChangedEventHandler DownloadProgressChanged;
     }
 }

@@ -91,7 +91,7 @@ namespace PriroTia.jaltezo.lg.sys.support
 
     /// <summary>
     /// Uses the SIZE command. Only a "file unavailable" (550) answer counts as missing, so any
-    /// other status reports true.
+    /// other status reports true. With no answer at all (server unreachable) it reports false.
     /// </summary>
     public bool Exists(string filePath)
     {
@@ -109,7 +109,7 @@ namespace PriroTia.jaltezo.lg.sys.support
       }
       catch (WebException ex)
       {
-        result = ((FtpWebResponse)ex.Response).StatusCode != FtpStatusCode.ActionNotTakenFileUnavailable;
+        result = ex.Response != null && ((FtpWebResponse)ex.Response).StatusCode != FtpStatusCode.ActionNotTakenFileUnavailable;
       }
 
       request = null;
@@ -141,13 +141,15 @@ namespace PriroTia.jaltezo.lg.sys.support
         return false;
       }
 
+      FileStream fs = null;
+      Stream writeStream = null;
       try
       {
-        FileStream fs = new FileStream(localFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
+        fs = new FileStream(localFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
         // ContentLength must be set before GetRequestStream is called.
         request.ContentLength = fs.Length;
 
-        Stream writeStream = request.GetRequestStream();
+        writeStream = request.GetRequestStream();
         fs.CopyTo(writeStream);
 
         writeStream.Close();
@@ -164,6 +166,14 @@ namespace PriroTia.jaltezo.lg.sys.support
       }
       catch
       {
+      }
+      finally
+      {
+        // Closed here too when the upload failed half way.
+        if (writeStream != null)
+          writeStream.Close();
+        if (fs != null)
+          fs.Close();
       }
 
       request = null;

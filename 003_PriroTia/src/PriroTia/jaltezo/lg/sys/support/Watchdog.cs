@@ -33,12 +33,11 @@ namespace PriroTia.jaltezo.lg.sys.support
         }
 
         /// <summary>
-        /// A thread that is sleeping or blocked reports WaitSleepJoin, so this is true only while
-        /// the worker is actually executing.
+        /// True while the worker thread lives, whether it is executing, sleeping or waiting.
         /// </summary>
         private static bool IsOnline()
         {
-            return timerWorker != null && timerWorker.ThreadState == ThreadState.Running;
+            return timerWorker != null && timerWorker.IsAlive;
         }
 
         private static void RetrieveAppliableItems()
