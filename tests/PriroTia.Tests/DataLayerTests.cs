@@ -124,8 +124,6 @@ namespace PriroTia.Tests
         [Fact]
         public void J19_UpdateLogNewestFirstKeepsFlagAndRemoveClearsDate()
         {
-            // a negative number of days also turns the age filter off, and the 1970 row stays out
-            Program.appSettings.UpdateLogExpirationDays = -1;
             DataLayer dl = new DataLayer();
             List<UpdateLog> logs = dl.GetLastUpdateLogs();
             Assert.Equal(new[] { 12, 11 }, logs.Select(l => l.BaslikId));
